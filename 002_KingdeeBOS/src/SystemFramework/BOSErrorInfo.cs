@@ -219,7 +219,7 @@ namespace Kingdee.BOS.SystemFramework
         /// <returns>异常对象</returns>
         public static Exception TooManyKeyField(string objectName)
         {
-            return InvalidOperation(string.Format(Res.GetString(Res.MissingKeyField), objectName));
+            return InvalidOperation(string.Format(Res.GetString(Res.TooManyKeyField), objectName));
         }
 
         /// <summary>

@@ -224,7 +224,7 @@ namespace Kingdee.BOS.SystemFramework
 		internal void Attach(ICoreCollection valdezaCollection)
 		{
 			if(m_TypedData!=null)
-				BOSErrorInfo.DataPackageCollectionHasAttached();
+				throw BOSErrorInfo.DataPackageCollectionHasAttached();
 			m_TypedData=valdezaCollection;
 			m_ElementType=valdezaCollection.ChildType;
 		}
@@ -247,7 +247,7 @@ namespace Kingdee.BOS.SystemFramework
 			// and inserted at its own index before the collection is attached.
 			BOSErrorInfo.CheckParamNull(m_ElementType,"m_ElementType");
 			if(m_TypedData!=null)
-				BOSErrorInfo.DataPackageCollectionHasAttached();
+				throw BOSErrorInfo.DataPackageCollectionHasAttached();
 			for(int i=0;i<this.Count;i++)	
 			{
 				if(valdezaCollection is IEntityCollection) //concrete entity
@@ -263,7 +263,7 @@ namespace Kingdee.BOS.SystemFramework
 			BOSErrorInfo.CheckParamNull(valdezaCollection,"valdezaCollection");
 			BOSErrorInfo.CheckParamNull(m_ElementType,"m_ElementType");
 			if(m_TypedData!=null)
-				BOSErrorInfo.DataPackageCollectionHasAttached();
+				throw BOSErrorInfo.DataPackageCollectionHasAttached();
 			for(int i=0;i<this.Count;i++)	
 			{
 				if(valdezaCollection is IEntityCollection) //concrete entity

@@ -2,21 +2,6 @@ using System;
 
 namespace Kingdee.BOS.SystemFramework
 {
-    #region Enum
-
-    /// <summary>
-    /// 集合变化的行为
-    /// </summary>
-    public enum PackageCollectionChangeAction
-    {
-        Add,        //向集合中添加成员
-
-        Remove,     //向集合中删除成员
-
-        Refresh     //刷新数据
-    }
-    #endregion
-
     #region Class
     //数据包集合变化时引发的事件参数
     public class PackageCollectionChangeEventArgs : EventArgs

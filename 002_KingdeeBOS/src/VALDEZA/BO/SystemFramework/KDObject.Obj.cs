@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using Kingdee.BOS.SystemFramework;
-using Kingdee.BOS.DataElement;
-using Kingdee.BOS.Util;
 using Kingdee.BOS.VALDEZA.BO.SystemFramework;
 
 namespace Kingdee.BOS.VALDEZA.BO.SystemFramework

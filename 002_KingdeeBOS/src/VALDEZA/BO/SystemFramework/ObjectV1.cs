@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Kingdee.BOS.Util;
 using Kingdee.BOS.SystemFramework;
 using Kingdee.BOS.VALDEZA.BO.SystemFramework;
 namespace Kingdee.BOS.VALDEZA.BO.SystemFramework

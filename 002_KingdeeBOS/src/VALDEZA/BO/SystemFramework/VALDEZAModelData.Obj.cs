@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Diagnostics;
 using System.EnterpriseServices;
-using Kingdee.BOS.Util;
 using Kingdee.BOS.SystemFramework;
 
 namespace Kingdee.BOS.VALDEZA.BO.SystemFramework
