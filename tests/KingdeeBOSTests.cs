@@ -57,5 +57,16 @@ namespace Tests
             Assert.Equal("数据包不能转换为类型 Int32", cast.Message);
             Assert.Equal("对象 t_Item 的主键字段过多", BOSErrorInfo.TooManyKeyField("t_Item").Message);
         }
+    
+        [Fact]
+        public void Job26_FilterAndSorterDescribeQuery()
+        {
+            Filter filter = new Filter("FQty", 10, CompareType.GatherThanOrEqual);
+            Assert.Equal(">=", filter.CompareExpression);
+            Assert.Equal("=", new Filter("FName", "A").CompareExpression);
+            Sorter sorter = new Sorter("FNumber", SortType.DESC);
+            Assert.Equal("FNumber", sorter.FieldName);
+            Assert.Equal(SortType.DESC, sorter.SortType);
+        }
     }
 }

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.CodeDom;
 using System.Collections.Specialized;
 using Kingdee.BOS.SystemFramework.CSharpShell.CodeDom;
-using Kingdee.BOS.SystemFramework.CSharpShell.CodeDom.Compiler;
 
 namespace Kingdee.BOS.SystemFramework.CSharpShell
 {
