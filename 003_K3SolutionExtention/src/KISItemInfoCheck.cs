@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Kingdee.VALDEZA.Solution;
-using Kingdee.VALDEZA.Solution.Business;
 
     #region 存货资料检查
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Kingdee.VALDEZA.Solution;
-using Kingdee.VALDEZA.Solution.Business;
 
 /// <summary>
 /// Lists every bill and stock voucher with its period. It is for reference only and always returns

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Kingdee.VALDEZA.Solution;
-using Kingdee.VALDEZA.Solution.Business;
 
 /// <summary>
 /// Finds purchase returns (FType 10000) that point both to a return bill and to an original

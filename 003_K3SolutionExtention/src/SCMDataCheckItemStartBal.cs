@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Kingdee.VALDEZA.Solution;
-using Kingdee.VALDEZA.Solution.Business;
 
 /// <summary>
 /// Lists item opening balances for reference. It always returns Continue unless the query throws.

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Kingdee.VALDEZA.Solution;
-using Kingdee.VALDEZA.Solution.Business;
 
 /// <summary>
 /// Finds bills and vouchers with no salesperson. The log asks the user to assign one by hand, but

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Kingdee.VALDEZA.Solution;
-using Kingdee.VALDEZA.Solution.Business;
 
 /// <summary>
 /// Lists every stock place for reference. It never blocks the upgrade; rows only cause a

@@ -25,7 +25,7 @@ public class SCMDataCheckStockInfo
             {
                 _logInfo.Description = "检查KIS业务版的存货资料完成. 存在“计划成本法”存货资料，该内容不参与KIS8.1的升级处理，直接参与K3的升级处理,共" 
                     + dt.Rows.Count.ToString() + "条数据,见文件:" + LogFile;
-                _logInfo.LogFile = LogFile;
+                _logInfo.LogFile = FLogFileName;
                 LogExcel.ExportExcel(LogFile, FLogFileName, dt);
             }
             else

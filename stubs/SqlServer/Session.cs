@@ -100,7 +100,8 @@ namespace SqlServerStandIn
             catch (Exception e) when (e is NpgsqlException || e is InvalidOperationException || e is InvalidCastException || e is NotSupportedException || e is ArgumentException)
             {
                 tokens = new TokenWriter();
-                tokens.Bytes(Tds.Error(e.Message));
+                PostgresException refused = e as PostgresException;
+                tokens.Bytes(Tds.Error(refused != null ? refused.SqlState + ": " + refused.MessageText : e.Message));
                 tokens.Done(0x02, 0, 0);
             }
             Send(tokens.ToArray());

@@ -347,13 +347,13 @@ namespace Kingdee.VALDEZA.Solution
                         m_LogInfo.Type = LogType.ErrorNote;
                         m_LogInfo.FailStatus = OnFailStauts.Failuer;
                     }
-                    // This query runs even when the cash query already failed. Both branches write
-                    // the same text, so a failure from either journal gives one combined message.
+                    // This query runs even when the cash query already failed; a bank failure then
+                    // replaces the cash message.
                     sqlText = "select * from KIS_TRBankJnl where fperiod=" + currentPeriod.ToString() + "  and FBeenClosed=0";
                     dataTable = OperateData.GetDataTable(N_KdConFrom, sqlText);
                     if (dataTable.Rows.Count > 0)
                     {
-                        m_LogInfo.Description = "现金日记账存在未扎账的记录，不能升级";
+                        m_LogInfo.Description = "银行日记账存在未扎账的记录，不能升级";
                         m_LogInfo.Type = LogType.ErrorNote;
                         m_LogInfo.FailStatus = OnFailStauts.Failuer;
                     }

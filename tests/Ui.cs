@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>Answers the dialogs that a call opens, as a user would, while the call runs.</summary>
+    public static class Ui
+    {
+        /// <summary>
+        /// Runs the call; each dialog it opens is handed once to answer, and each message box is
+        /// closed with its default button after its text is kept. Returns the message box texts.
+        /// </summary>
+        public static List<string> Drive(Action<Form> answer, Action call)
+        {
+            List<string> messages = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!form.Visible || !seen.Add(form))
+                            continue;
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            messages.Add((string)Field(form, "msgbox_text"));
+                            Button[] buttons = (Button[])Field(form, "buttons");
+                            form.BeginInvoke((Action)buttons[(int)Field(form, "msgbox_default") >> 8].PerformClick);
+                        }
+                        else
+                            form.BeginInvoke(answer, form);
+                    }
+                };
+                timer.Start();
+                call();
+            }
+            return messages;
+        }
+
+        private static object Field(Form form, string name)
+        {
+            return form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+    }
+}
