@@ -44,6 +44,11 @@ namespace Kingdee.BOS.SystemFramework
             set { Command.CommandText = value; }
         }
 
+        public SqlParameterCollection Parameters
+        {
+            get { return Command.Parameters; }
+        }
+
         public int ExecuteNonQuery()
         {
             return Command.ExecuteNonQuery();
