@@ -7,8 +7,6 @@ using System.Data.OleDb;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Runtime.Serialization.Formatters.Binary;
-using Kingdee.BOS.Authentication;
-using StringTool=Kingdee.VALDEZA.Solution.StringTool;
 
 namespace SolutionManager
 {

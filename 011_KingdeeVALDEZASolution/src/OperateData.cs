@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Data.OleDb;
 using Kingdee.BOS.SystemFramework;
@@ -49,9 +50,32 @@ namespace Kingdee.VALDEZA.Solution
         /// </summary>
         public static OleDbDataReader GetSqlReader(string conn, string sql)
         {
+            // Mono has no OLE DB: a connection it makes ends the process from its finalizer.
+            if (Type.GetType("Mono.Runtime") != null)
+                throw new NotSupportedException("OLE DB is not implemented on Mono");
             OleDbConnection connection = new OleDbConnection(conn);
             connection.Open();
             return new OleDbCommand(sql, connection).ExecuteReader(CommandBehavior.CloseConnection);
+        }
+    
+        /// <summary>
+        /// 业务对象的字段取源表中同名列的数据
+        /// </summary>
+        public static void CompareSQLDBTable(KDConnectionInfo srcConn, KDConnectionInfo dstConn, DorlaTia.DBTable srcTable, DorlaTia.DBTable dstTable, ref BizObject bizObject)
+        {
+            foreach (Field field in bizObject.Fields)
+            {
+                foreach (DorlaTia.DBColumn column in srcTable.Columns)
+                {
+                    if (column.Name.Equals(field.Name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        FieldSource source = new FieldSource();
+                        source.SourceTable = srcTable.Name;
+                        source.SourceField = column.Name;
+                        field.FieldSources.Add(source);
+                    }
+                }
+            }
         }
     }
 }
