@@ -13,12 +13,13 @@ namespace Tests
     {
         /// <summary>
         /// Runs the call; each dialog it opens is handed once to answer, and each message box is
-        /// closed with its default button after its text is kept. Returns the message box texts.
+        /// closed with its default button, or the button numbered messageButton, after its text
+        /// is kept. Returns the message box texts.
         /// </summary>
-        public static List<string> Drive(Action<Form> answer, Action call)
+        public static List<string> Drive(Action<Form> answer, Action call, int messageButton = -1)
         {
             List<string> messages = new List<string>();
-            HashSet<Form> seen = new HashSet<Form>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             using (Timer timer = new Timer())
             {
                 timer.Interval = 50;
@@ -32,7 +33,7 @@ namespace Tests
                         {
                             messages.Add((string)Field(form, "msgbox_text"));
                             Button[] buttons = (Button[])Field(form, "buttons");
-                            form.BeginInvoke((Action)buttons[(int)Field(form, "msgbox_default") >> 8].PerformClick);
+                            form.BeginInvoke((Action)buttons[messageButton >= 0 ? messageButton : (int)Field(form, "msgbox_default") >> 8].PerformClick);
                         }
                         else
                             form.BeginInvoke(answer, form);

@@ -94,7 +94,6 @@ namespace SolutionManager
 			InitCtrl();
 			SetMapping(null);
 			menuViewRef_Click(null, null);
-			treeObjectTab.SelectedNode = treeObjectTab.Nodes[0];
 			if (_KDConn != null)
 				FillSourceTree();
 		}
@@ -199,7 +198,7 @@ namespace SolutionManager
 
 		/// <summary>
 		/// Builds the object tree anew under the root (node null or the root) or under a module
-		/// node, and returns that node.
+		/// node, and returns that node, selected.
 		/// </summary>
 		private TreeNode SetMapping(TreeNode node)
 		{
@@ -214,6 +213,7 @@ namespace SolutionManager
 				node.Nodes.Clear();
 				AddNodes(node, ((ModuleNode)node.Tag).Nodes);
 			}
+			treeObjectTab.SelectedNode = node;
 			return node;
 		}
 
@@ -525,12 +525,11 @@ namespace SolutionManager
 			BizObject bizObject = new BizObject();
 			bizObject.Name = tableName;
 			bizObject.TargetTable = tableName;
-			foreach (DorlaTia.DBColumn column in DorlaTia.DBTable.GetTable(conn, tableName).Columns)
+			foreach (DataColumn column in OperateData.GetDataTable(conn, "select * from " + tableName + " where 1 = 0").Columns)
 			{
 				Field field = new Field();
-				field.Name = column.Name;
-				field.DataType = column.DataType.ToString();
-				field.Nullable = column.IsAllowNull;
+				field.Name = column.ColumnName;
+				field.DataType = column.DataType.Name;
 				bizObject.Fields.Add(field);
 			}
 			return bizObject;
