@@ -206,5 +206,155 @@ namespace Tests
             Click("menuViewLog_Click");
             Assert.True(Get<ListView>("lstLogInfo").Visible);
         }
+    
+        /// <summary>Connects source and target through the login dialog, as 文件 → 连接数据库 does.</summary>
+        private void Connect(string source, string target)
+        {
+            Ui.Drive(dialog =>
+            {
+                Ui.Find<ComboBox>(dialog, "cboServerName").Text = "127.0.0.1";
+                Ui.Find<TextBox>(dialog, "txtDataBase").Text = source;
+                Ui.Find<ComboBox>(dialog, "cboServerName2").Text = "127.0.0.1";
+                Ui.Find<TextBox>(dialog, "txtDataBase2").Text = target;
+                Ui.Find<Button>(dialog, "btnOK").PerformClick();
+            }, () => Click("menuConnect_Click"));
+        }
+
+        [Fact]
+        public void Job3_ConnectsBothDatabasesAndListsTheSourceTables()
+        {
+            Db.Run("sm_src", "drop table if exists t_Item", "drop table if exists t_Unit", "create table t_Item (FItemID int)", "create table t_Unit (FUnitID int)");
+            Connect("sm_src", "sm_dst");
+
+            Assert.Contains("initial catalog=sm_src", Get<Kingdee.BOS.SystemFramework.KDConnectionInfo>("_KDConn").ConnectionString);
+            Assert.Contains("initial catalog=sm_dst", Get<Kingdee.BOS.SystemFramework.KDConnectionInfo>("_destKDConn").ConnectionString);
+            TreeNode root = Get<TreeView>("treeSourceDB").Nodes.Cast<TreeNode>().Single();
+            Assert.Equal("sm_src", root.Tag);
+            Assert.Contains("t_item", root.Nodes.Cast<TreeNode>().Select(n => n.Text.ToLower()));
+            DBInfo target = (DBInfo)Get<TextBox>("txtTargetDb").Tag;
+            Assert.Equal("DestinationDB", target.Desc);
+            Assert.Equal("sm_dst", target.Name);
+        }
+
+        [Fact]
+        public void Job8_CheckingATableMapsIt_UnmappingATableInUseIsRefused()
+        {
+            Db.Run("sm_src", "drop table if exists t_Item", "create table t_Item (FItemID int)");
+            Connect("sm_src", "sm_dst");
+            AddNode("基础资料");
+            ModuleNode module = (ModuleNode)Solution.Nodes[0];
+            BizObject item = new BizObject { Name = "物料", TargetTable = "t_ICItem", Index = 1 };
+            item.Fields.Add(new Field { Name = "FItemID" });
+            module.Nodes.Add(item);
+            Call("SetMapping", ObjectTree.Nodes[0].Nodes[0]);
+            Call("SetMappingTable", item);
+            Assert.Same(item, ObjectTree.SelectedNode.Tag);
+
+            TreeNode table = Get<TreeView>("treeSourceDB").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.ToLower() == "t_item");
+            table.Checked = true;
+            Assert.Equal(table.Text, item.SourceTables.Single().Name);
+            Assert.Equal("sm_src", item.SourceTables.Single().SourceDB);
+            Assert.Single(Get<System.Collections.ArrayList>("m_Label"));
+            Assert.Equal(4, ObjectTree.SelectedNode.ImageIndex);
+
+            item.Fields[0].FieldSources.Add(new FieldSource { SourceTable = table.Text, SourceField = "FItemID" });
+            var refused = Ui.Drive(dialog => { }, () => table.Checked = false);
+            Assert.Equal(new[] { "有字段正在映射这张表的某个字段，不能解除映射表！" }, refused);
+            Assert.True(table.Checked);
+            Assert.Single(item.SourceTables);
+
+            item.Fields[0].FieldSources.Clear();
+            table.Checked = false;
+            Assert.Empty(item.SourceTables);
+            Assert.Empty(Get<System.Collections.ArrayList>("m_Label"));
+        }
+    
+        /// <summary>Runs 工具 → SQL迁移 in a folder of its own; returns the log lines and the log workbook.</summary>
+        private string[] MigrateBySql(out string workbook)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "migrate" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string previous = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                Click("menuToolSql_Click");
+            }
+            finally
+            {
+                Environment.CurrentDirectory = previous;
+            }
+            workbook = Directory.GetFiles(folder, "*.xls").SingleOrDefault();
+            return Get<ListView>("lstLogInfo").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[3].Text).ToArray();
+        }
+
+        [Fact]
+        public void Job10_MigratesBySql_ActionsLogAndObjectsCopyRows()
+        {
+            Db.Run("sm_run_src", "drop table if exists t_Item", "create table t_Item (FItemID int, FName varchar(20))", "insert into t_Item values (1, '钢材'), (2, '螺丝')");
+            Db.Run("sm_run_dst", "drop table if exists t_ICItem", "create table t_ICItem (FItemID int, FName varchar(20))");
+            Connect("sm_run_src", "sm_run_dst");
+            AddNode("迁移");
+            ObjectTree.SelectedNode = ObjectTree.Nodes[0].Nodes[0];
+            AddAction("使用状态", "K3SolutionExtention.dll", "FADataCheckStatus", "CheckStatus");
+            AddAction("计件工资", "SCMData.dll", "PAData", "CheckJSJJPA");
+            BizObject item = new BizObject { Name = "物料", TargetTable = "t_ICItem", Index = 3 };
+            item.SourceTables.Add(new Table { Name = "t_Item", SourceDB = "sm_run_src" });
+            foreach (string name in new[] { "FItemID", "FName" })
+            {
+                Field field = new Field { Name = name };
+                field.FieldSources.Add(new FieldSource { SourceTable = "t_Item", SourceField = name });
+                item.Fields.Add(field);
+            }
+            ((ModuleNode)Solution.Nodes[0]).Nodes.Add(item);
+
+            string workbook;
+            string[] log = MigrateBySql(out workbook);
+            Assert.Equal("迁移|开始迁移...", log.First());
+            Assert.StartsWith("使用状态的检查...|使用状态的检查完成,使用状态表中共4条数据", log[1]);
+            Assert.Equal("|KIS账套中无计时计件工资数据，迁移成功！", log[2]);
+            Assert.Equal("t_ICItem|物料迁移完成，共2条数据", log[3]);
+            Assert.Equal("新方案|迁移结束！", log.Last());
+            Assert.Equal(2, OperateData.GetDataTable(Db.Connection("sm_run_dst"), "select * from t_ICItem").Rows.Count);
+
+            using (FileStream stream = File.OpenRead(workbook))
+            {
+                NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook(stream);
+                Assert.Equal("迁移日志", book.GetSheetName(0));
+                Assert.Equal("固定资产使用状态", book.GetSheetName(1));
+                Assert.Equal(log.Length + 1, book.GetSheetAt(0).PhysicalNumberOfRows);
+            }
+        }
+
+        [Fact]
+        public void Job10_AStoppingStatusEndsTheRun()
+        {
+            Connect("sm_run_empty", "sm_run_dst");
+            AddNode("迁移");
+            ObjectTree.SelectedNode = ObjectTree.Nodes[0].Nodes[0];
+            AddAction("版本", "SCMData.dll", "BaseDataInfo", "CheckKisVesion");
+            AddAction("使用状态", "K3SolutionExtention.dll", "FADataCheckStatus", "CheckStatus");
+
+            string workbook;
+            string[] log = MigrateBySql(out workbook);
+            Assert.Equal(new[] { "迁移|开始迁移...", "账套版本检查|账套版本检查：源账套不是当前方案支持的KIS账套,不能迁移!", "新方案|迁移结束！" }, log);
+            Assert.NotNull(workbook);
+        }
+
+        [Fact]
+        public void Job9_BuildsAModuleByComparingTheDatabases()
+        {
+            Db.Run("sm_cmp_src", "drop table if exists t_Common", "drop table if exists t_OnlySource", "create table t_Common (FID int)", "create table t_OnlySource (FID int)");
+            Db.Run("sm_cmp_dst", "drop table if exists t_Common", "drop table if exists t_OnlyTarget", "create table t_Common (FID int)", "create table t_OnlyTarget (FID int, FName varchar(20))");
+            Connect("sm_cmp_src", "sm_cmp_dst");
+            Click("menuViewRef_Click");
+            var messages = Ui.Drive(dialog => { }, () => Click("menuToolMapping_Click"), messageButton: 1);
+
+            Assert.StartsWith("异常错误,是否继续?:", Assert.Single(messages));
+            ModuleNode module = (ModuleNode)Solution.Nodes.Single();
+            Assert.Equal("数据库映射", module.Name);
+            BizObject onlyTarget = (BizObject)module.Nodes.Single(n => n.Name == "t_onlytarget");
+            Assert.Equal(new[] { "fid", "fname" }, onlyTarget.Fields.Select(f => f.Name.ToLower()));
+        }
     }
 }

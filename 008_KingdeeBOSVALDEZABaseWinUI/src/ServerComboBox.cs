@@ -29,7 +29,11 @@ namespace Kingdee.BOS.VALDEZA.Base.WinUI
 			set { m_DomainName = value; }
 		}
 
-		public override void Refresh()
+		/// <summary>
+		/// Lists the servers. It hides, not overrides, Control.Refresh, which ComboBox calls
+		/// itself when its items change.
+		/// </summary>
+		public new void Refresh()
 		{
 			Items.Clear();
 			Items.Add(Environment.MachineName);
