@@ -34,5 +34,13 @@ namespace Tests
             Assert.Throws<SqlException>(() => Db.Run("dataaccess", "select * from t_NoSuchTable"));
             Assert.Throws<NotSupportedException>(() => new KDConnection("Provider=KDDAORA;data source=x", DB.Oracle));
         }
+    
+        [Fact]
+        public void Job27_DorlaTiaAsksForTheTableThroughSpProcedures_TheStandInRefusesThem()
+        {
+            Db.Run("dataaccess", "drop table if exists t_Unit", "create table t_Unit (FUnitID int)");
+            SqlException refused = Assert.Throws<SqlException>(() => DorlaTia.DBTable.GetTable(Db.Info("dataaccess"), "t_Unit"));
+            Assert.Contains("sp_tables", refused.Message);
+        }
     }
 }
