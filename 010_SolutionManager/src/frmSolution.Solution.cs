@@ -157,7 +157,7 @@ namespace SolutionManager
 		private static ArrayList GetTableNames(KDConnectionInfo conn)
 		{
 			ArrayList names = new ArrayList();
-			foreach (DataRow row in OperateData.GetDataTable(conn, "select name from sysobjects where xtype = 'U' order by name").Rows)
+			foreach (DataRow row in OperateData.GetDataTable(conn, "select name from sysobjects where xtype = 'U'").Rows)
 				names.Add(row[0].ToString());
 			names.Sort();
 			return names;
