@@ -270,20 +270,21 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
 		{
 			string name = first;
 			int end = _pos;
-			string typeName = ResolveType(name) != null ? name : null;
+			Type type = ResolveType(name);
 			for (int k = _pos; k + 1 < _tokens.Length && _tokens[k].Name == "." && IsName(_tokens[k + 1]); k += 2)
 			{
 				name += "." + _tokens[k + 1].Name;
-				if (ResolveType(name) != null)
+				Type longer = ResolveType(name);
+				if (longer != null)
 				{
-					typeName = name;
+					type = longer;
 					end = k + 2;
 				}
 			}
-			if (typeName == null)
+			if (type == null)
 				return new CodeVariableReferenceExpression(first);
 			_pos = end;
-			return new CodeTypeReferenceExpression(ResolveType(typeName).FullName);
+			return new CodeTypeReferenceExpression(type.FullName);
 		}
 
 		private CodeExpression ParsePostfix(CodeExpression target)
