@@ -11,7 +11,7 @@ namespace SqlServerStandIn
 {
     public static class Tds
     {
-        private static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+        internal static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 
         public static byte[] PreLoginResponse()
         {
@@ -236,7 +236,6 @@ namespace SqlServerStandIn
     /// <summary>Builds a token stream.</summary>
     public class TokenWriter
     {
-        private static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
         private readonly MemoryStream m_Stream = new MemoryStream();
         private readonly BinaryWriter m_Writer;
 
@@ -313,7 +312,7 @@ namespace SqlServerStandIn
                     case Kind.Decimal: m_Writer.Write(new byte[] { 0x6A, 17, 38, (byte)scales[i] }); break;
                     case Kind.DateTime: m_Writer.Write(new byte[] { 0x6F, 8 }); break;
                     case Kind.Binary: m_Writer.Write((byte)0xA5); m_Writer.Write((ushort)0xFFFF); break;
-                    default: m_Writer.Write((byte)0xE7); m_Writer.Write((ushort)0xFFFF); m_Writer.Write(Collation); break;
+                    default: m_Writer.Write((byte)0xE7); m_Writer.Write((ushort)0xFFFF); m_Writer.Write(Tds.Collation); break;
                 }
                 string name = reader.GetName(i) == "?column?" ? "" : reader.GetName(i);
                 m_Writer.Write(Tds.BVarChar(name));
