@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
 using Kingdee.VALDEZA.Solution;
 
@@ -80,9 +79,7 @@ namespace SolutionManager
 		{
 			if (!string.IsNullOrEmpty(m_connString))
 			{
-				DataTable tables = OperateData.GetDataTable(m_connString, "select name from sysobjects where xtype = 'U' order by name");
-				foreach (DataRow row in tables.Rows)
-					cboTargetTable.Items.Add(row[0].ToString());
+				cboTargetTable.Items.AddRange(frmSolution.GetTableNames(m_connString).ToArray());
 			}
 			if (m_bizObject != null)
 			{

@@ -154,10 +154,13 @@ namespace SolutionManager
 			return builder.TryGetValue("initial catalog", out catalog) ? catalog.ToString() : "";
 		}
 
-		private static ArrayList GetTableNames(KDConnectionInfo conn)
+		/// <summary>
+		/// The database's user tables, sorted as CompareDBTable compares them.
+		/// </summary>
+		internal static ArrayList GetTableNames(string connectionString)
 		{
 			ArrayList names = new ArrayList();
-			foreach (DataRow row in OperateData.GetDataTable(conn, "select name from sysobjects where xtype = 'U'").Rows)
+			foreach (DataRow row in OperateData.GetDataTable(connectionString, "select name from sysobjects where xtype = 'U'").Rows)
 				names.Add(row[0].ToString());
 			names.Sort();
 			return names;
@@ -173,7 +176,7 @@ namespace SolutionManager
 			string catalog = CatalogOf(_KDConn);
 			TreeNode root = treeSourceDB.Nodes.Add(catalog);
 			root.Tag = catalog;
-			foreach (string table in GetTableNames(_KDConn))
+			foreach (string table in GetTableNames(_KDConn.ConnectionString))
 				root.Nodes.Add(table);
 			root.Expand();
 			_load = false;
@@ -550,7 +553,7 @@ namespace SolutionManager
 			for (int i = 2; IsRepeatName("ModuleNode", module.Name); i++)
 				module.Name = "数据库映射" + i;
 			module.Index = GetLastestIndex(m_Solu.Nodes) + 1;
-			CompareDBTable(GetTableNames(_KDConn), GetTableNames(_destKDConn), ref module);
+			CompareDBTable(GetTableNames(_KDConn.ConnectionString), GetTableNames(_destKDConn.ConnectionString), ref module);
 			m_Solu.Nodes.Add(module);
 			_modifySolution = true;
 			SetMapping(null).Expand();
