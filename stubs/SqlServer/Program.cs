@@ -25,6 +25,7 @@ namespace SqlServerStandIn
                 conn.Open();
                 using (NpgsqlCommand cmd = new NpgsqlCommand(Catalog.Setup, conn))
                     cmd.ExecuteNonQuery();
+                conn.ReloadTypes();
             }
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
