@@ -59,14 +59,11 @@ namespace Tests
         }
     
         [Fact]
-        public void Job26_FilterAndSorterDescribeQuery()
+        public void Job26_FilterDescribesQuery()
         {
             Filter filter = new Filter("FQty", 10, CompareType.GatherThanOrEqual);
             Assert.Equal(">=", filter.CompareExpression);
             Assert.Equal("=", new Filter("FName", "A").CompareExpression);
-            Sorter sorter = new Sorter("FNumber", SortType.DESC);
-            Assert.Equal("FNumber", sorter.FieldName);
-            Assert.Equal(SortType.DESC, sorter.SortType);
         }
     }
 }

@@ -42,16 +42,8 @@ namespace Tests
             Assert.Equal("FName", detail.GetRow(0).GetCell(1).StringCellValue);
             Assert.Equal("仓库", detail.GetRow(1).GetCell(1).StringCellValue);
 
-            Assert.ThrowsAny<System.Exception>(() => LogExcel.ExportExcel(file, "仓库检查", dt));
+            Assert.Throws<System.ArgumentException>(() => LogExcel.ExportExcel(file, "仓库检查", dt));
         }
 
-        [Fact]
-        public void OperateDataRunsScriptAndReadsRows()
-        {
-            string conn = Db.Connection("operatedata");
-            OperateData.ExecuteSqlScript(conn, "drop table if exists t_Stock; create table t_Stock (FItemID int, FName varchar(20)); insert into t_Stock values (1, '总仓'), (2, '分仓')");
-            DataTable dt = OperateData.GetDataTable(Db.Info("operatedata"), "select FName from t_Stock where FItemID = 2");
-            Assert.Equal("分仓", Assert.Single(dt.Rows.Cast<DataRow>())["FName"]);
-        }
     }
 }

@@ -147,6 +147,15 @@ namespace Tests
                 Ui.Find<Button>(dialog, "btnOK").PerformClick();
             }, () => Click("popmProp_Click"));
             Assert.Equal("CheckKISCurrency", action.MethodName);
+
+            ObjectTree.SelectedNode = moduleNode;
+            var refused = Ui.Drive(dialog =>
+            {
+                Ui.Find<TextBox>(dialog, "txtName").Text = "供应链";
+                Ui.Find<Button>(dialog, "btnOK").PerformClick();
+            }, () => Click("popmEdit_Click"));
+            Assert.Equal(new[] { "存在同名的系统节点，修改节点失败！" }, refused);
+            Assert.Equal("账务", module.Name);
         }
 
         [Fact]
@@ -199,6 +208,7 @@ namespace Tests
             Assert.Equal("AIS_Target", Solution.Database.Single(d => d.Desc == "DestinationDB").Name);
 
             Solution.Variables.Add(new Variable { Name = "@Year" });
+            Get<MenuItem>("menuToolMapping").Enabled = false;
             Click("menuViewRef_Click");
             Assert.Equal(new object[] { "@Year" }, Get<ListBox>("lstVar").Items.Cast<object>());
             Assert.True(Get<MenuItem>("menuToolMapping").Enabled);
@@ -285,7 +295,7 @@ namespace Tests
                 Environment.CurrentDirectory = previous;
             }
             workbook = Directory.GetFiles(folder, "*.xls").SingleOrDefault();
-            return Get<ListView>("lstLogInfo").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[3].Text).ToArray();
+            return Get<ListView>("lstLogInfo").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[2].Text + "|" + i.SubItems[3].Text).ToArray();
         }
 
         [Fact]
@@ -296,9 +306,13 @@ namespace Tests
             Connect("sm_run_src", "sm_run_dst");
             AddNode("迁移");
             ObjectTree.SelectedNode = ObjectTree.Nodes[0].Nodes[0];
+            AddAction("修复", "KISDB.dll", "KISDB", "RepairDB");
+            string data = Path.GetTempFileName(), system = Path.GetTempFileName();
+            ((Kingdee.VALDEZA.Solution.Action)((ModuleNode)Solution.Nodes[0]).Nodes[0]).SourceDB =
+                new DBInfo { Connectionstring = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + data + ";Jet OLEDB:System database=" + system };
             AddAction("使用状态", "K3SolutionExtention.dll", "FADataCheckStatus", "CheckStatus");
             AddAction("计件工资", "SCMData.dll", "PAData", "CheckJSJJPA");
-            BizObject item = new BizObject { Name = "物料", TargetTable = "t_ICItem", Index = 3 };
+            BizObject item = new BizObject { Name = "物料", TargetTable = "t_ICItem", Index = 4 };
             item.SourceTables.Add(new Table { Name = "t_Item", SourceDB = "sm_run_src" });
             foreach (string name in new[] { "FItemID", "FName" })
             {
@@ -307,14 +321,14 @@ namespace Tests
                 item.Fields.Add(field);
             }
             ((ModuleNode)Solution.Nodes[0]).Nodes.Add(item);
+            BizObject notMigrated = new BizObject { Name = "停用", TargetTable = "t_ICItem", Index = 5, Status = false, Fields = item.Fields, SourceTables = item.SourceTables };
+            ((ModuleNode)Solution.Nodes[0]).Nodes.Add(notMigrated);
 
             string workbook;
             string[] log = MigrateBySql(out workbook);
-            Assert.Equal("迁移|开始迁移...", log.First());
-            Assert.StartsWith("使用状态的检查...|使用状态的检查完成,使用状态表中共4条数据", log[1]);
-            Assert.Equal("|KIS账套中无计时计件工资数据，迁移成功！", log[2]);
-            Assert.Equal("t_ICItem|物料迁移完成，共2条数据", log[3]);
-            Assert.Equal("新方案|迁移结束！", log.Last());
+            Assert.Equal(new[] { "迁移|Success|开始迁移...", "数据库修复|Information|修复完毕" }, log.Take(2));
+            Assert.StartsWith("使用状态的检查...|Success|使用状态的检查完成,使用状态表中共4条数据", log[2]);
+            Assert.Equal(new[] { "|Success|KIS账套中无计时计件工资数据，迁移成功！", "t_ICItem|Success|物料迁移完成，共2条数据", "新方案|Success|迁移结束！" }, log.Skip(3));
             Assert.Equal(2, OperateData.GetDataTable(Db.Connection("sm_run_dst"), "select * from t_ICItem").Rows.Count);
 
             using (FileStream stream = File.OpenRead(workbook))
@@ -337,7 +351,7 @@ namespace Tests
 
             string workbook;
             string[] log = MigrateBySql(out workbook);
-            Assert.Equal(new[] { "迁移|开始迁移...", "账套版本检查|账套版本检查：源账套不是当前方案支持的KIS账套,不能迁移!", "新方案|迁移结束！" }, log);
+            Assert.Equal(new[] { "迁移|Success|开始迁移...", "账套版本检查|Error|账套版本检查：源账套不是当前方案支持的KIS账套,不能迁移!", "新方案|Success|迁移结束！" }, log);
             Assert.NotNull(workbook);
         }
 

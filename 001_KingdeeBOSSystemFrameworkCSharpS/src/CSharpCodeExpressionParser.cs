@@ -147,7 +147,6 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
 				case "as": return TokenType.AsOperator;
 				case "new": return TokenType.NewOperator;
 				case "typeof": return TokenType.TypeInfoOperator;
-				case "checked": case "unchecked": return TokenType.OverflowExceptionOperator;
 				default: return TokenType.Identifier;
 			}
 		}
@@ -157,15 +156,12 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
 			switch (op)
 			{
 				case "+": case "-": case "*": case "/": case "%": type = TokenType.ArithmeticOperator; return true;
-				case "&": case "|": case "^": case "~": type = TokenType.LogicalBitwiseOperator; return true;
+				case "&": case "|": type = TokenType.LogicalBitwiseOperator; return true;
 				case "&&": case "||": case "!": type = TokenType.LogicalBooleanOperator; return true;
 				case "==": case "!=": case "<": case ">": case "<=": case ">=": type = TokenType.RelationalOperator; return true;
-				case "=": case "+=": case "-=": case "*=": case "/=": case "%=": case "&=": case "|=": case "^=": type = TokenType.AssignmentOperator; return true;
+				case "=": type = TokenType.AssignmentOperator; return true;
 				case "++": type = TokenType.IncrementOperator; return true;
 				case "--": type = TokenType.DecrementOperator; return true;
-				case "<<": case ">>": type = TokenType.ShiftOperator; return true;
-				case "?": case ":": case "??": type = TokenType.ConditionalOperator; return true;
-				case "->": type = TokenType.IndirectOrAddressOperator; return true;
 				case ".": type = TokenType.MemberAccessOperator; return true;
 				case "[": case "]": type = TokenType.IndexingOperator; return true;
 				case "(": type = TokenType.LeftBlacket; return true;

@@ -14,6 +14,13 @@ namespace SolutionManager
 		public DBCollection m_DbInfoColl;
 		public Kingdee.VALDEZA.Solution.Action m_action;
 
+		private Label lblName;
+		private Label lblAssembly;
+		private Label lblClass;
+		private Label lblMethod;
+		private Label lblParameter;
+		private Label lblSourceDB;
+		private Label lblTargetDB;
 		private TextBox txtName;
 		private TextBox txtAssembly;
 		private TextBox txtClass;
@@ -31,6 +38,13 @@ namespace SolutionManager
 
 		private void InitializeComponent()
 		{
+			this.lblName = new Label();
+			this.lblAssembly = new Label();
+			this.lblClass = new Label();
+			this.lblMethod = new Label();
+			this.lblParameter = new Label();
+			this.lblSourceDB = new Label();
+			this.lblTargetDB = new Label();
 			this.txtName = new TextBox();
 			this.txtAssembly = new TextBox();
 			this.txtClass = new TextBox();
@@ -42,21 +56,48 @@ namespace SolutionManager
 			this.btnCancel = new Button();
 			this.SuspendLayout();
 
-			Control[] inputs = { this.txtName, this.txtAssembly, this.txtClass, this.txtMethod, this.txtParameter, this.cboSourceDB, this.cboTargetDB };
-			string[] names = { "txtName", "txtAssembly", "txtClass", "txtMethod", "txtParameter", "cboSourceDB", "cboTargetDB" };
-			string[] captions = { "名称", "程序集", "类", "方法", "参数", "源数据库", "目标数据库" };
-			for (int i = 0; i < inputs.Length; i++)
-			{
-				Label label = new Label();
-				label.Location = new System.Drawing.Point(12, 15 + i * 28);
-				label.Size = new System.Drawing.Size(70, 16);
-				label.Text = captions[i];
-				inputs[i].Location = new System.Drawing.Point(90, 12 + i * 28);
-				inputs[i].Name = names[i];
-				inputs[i].Size = new System.Drawing.Size(260, 21);
-				this.Controls.Add(label);
-				this.Controls.Add(inputs[i]);
-			}
+			this.lblName.Location = new System.Drawing.Point(12, 15);
+			this.lblName.Size = new System.Drawing.Size(70, 16);
+			this.lblName.Text = "名称";
+			this.txtName.Location = new System.Drawing.Point(90, 12);
+			this.txtName.Name = "txtName";
+			this.txtName.Size = new System.Drawing.Size(260, 21);
+			this.lblAssembly.Location = new System.Drawing.Point(12, 43);
+			this.lblAssembly.Size = new System.Drawing.Size(70, 16);
+			this.lblAssembly.Text = "程序集";
+			this.txtAssembly.Location = new System.Drawing.Point(90, 40);
+			this.txtAssembly.Name = "txtAssembly";
+			this.txtAssembly.Size = new System.Drawing.Size(260, 21);
+			this.lblClass.Location = new System.Drawing.Point(12, 71);
+			this.lblClass.Size = new System.Drawing.Size(70, 16);
+			this.lblClass.Text = "类";
+			this.txtClass.Location = new System.Drawing.Point(90, 68);
+			this.txtClass.Name = "txtClass";
+			this.txtClass.Size = new System.Drawing.Size(260, 21);
+			this.lblMethod.Location = new System.Drawing.Point(12, 99);
+			this.lblMethod.Size = new System.Drawing.Size(70, 16);
+			this.lblMethod.Text = "方法";
+			this.txtMethod.Location = new System.Drawing.Point(90, 96);
+			this.txtMethod.Name = "txtMethod";
+			this.txtMethod.Size = new System.Drawing.Size(260, 21);
+			this.lblParameter.Location = new System.Drawing.Point(12, 127);
+			this.lblParameter.Size = new System.Drawing.Size(70, 16);
+			this.lblParameter.Text = "参数";
+			this.txtParameter.Location = new System.Drawing.Point(90, 124);
+			this.txtParameter.Name = "txtParameter";
+			this.txtParameter.Size = new System.Drawing.Size(260, 21);
+			this.lblSourceDB.Location = new System.Drawing.Point(12, 155);
+			this.lblSourceDB.Size = new System.Drawing.Size(70, 16);
+			this.lblSourceDB.Text = "源数据库";
+			this.cboSourceDB.Location = new System.Drawing.Point(90, 152);
+			this.cboSourceDB.Name = "cboSourceDB";
+			this.cboSourceDB.Size = new System.Drawing.Size(260, 21);
+			this.lblTargetDB.Location = new System.Drawing.Point(12, 183);
+			this.lblTargetDB.Size = new System.Drawing.Size(70, 16);
+			this.lblTargetDB.Text = "目标数据库";
+			this.cboTargetDB.Location = new System.Drawing.Point(90, 180);
+			this.cboTargetDB.Name = "cboTargetDB";
+			this.cboTargetDB.Size = new System.Drawing.Size(260, 21);
 			this.cboSourceDB.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.cboTargetDB.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.btnOK.Location = new System.Drawing.Point(194, 212);
@@ -72,6 +113,20 @@ namespace SolutionManager
 			this.AcceptButton = this.btnOK;
 			this.CancelButton = this.btnCancel;
 			this.ClientSize = new System.Drawing.Size(365, 250);
+			this.Controls.Add(this.lblName);
+			this.Controls.Add(this.txtName);
+			this.Controls.Add(this.lblAssembly);
+			this.Controls.Add(this.txtAssembly);
+			this.Controls.Add(this.lblClass);
+			this.Controls.Add(this.txtClass);
+			this.Controls.Add(this.lblMethod);
+			this.Controls.Add(this.txtMethod);
+			this.Controls.Add(this.lblParameter);
+			this.Controls.Add(this.txtParameter);
+			this.Controls.Add(this.lblSourceDB);
+			this.Controls.Add(this.cboSourceDB);
+			this.Controls.Add(this.lblTargetDB);
+			this.Controls.Add(this.cboTargetDB);
 			this.Controls.Add(this.btnOK);
 			this.Controls.Add(this.btnCancel);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;

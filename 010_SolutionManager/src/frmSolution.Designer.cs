@@ -10,7 +10,6 @@ namespace SolutionManager
 		private System.Windows.Forms.MenuItem menuOpen;
 		private System.Windows.Forms.MenuItem menuSave;
 		private System.Windows.Forms.MenuItem menuConnect;
-		private System.Windows.Forms.MenuItem menuExit;
 		private System.Windows.Forms.MenuItem menuEdit;
 		private System.Windows.Forms.MenuItem menuNewNode;
 		private System.Windows.Forms.MenuItem menuNewAction;
@@ -30,6 +29,12 @@ namespace SolutionManager
 		private System.Windows.Forms.TabPage tabGeneral;
 		private System.Windows.Forms.TabPage tabMapping;
 		private System.Windows.Forms.TabPage tabVariable;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.Label label6;
 		private System.Windows.Forms.TextBox txtSolution;
 		private System.Windows.Forms.TextBox txtCreator;
 		private System.Windows.Forms.TextBox txtCreateDate;
@@ -65,7 +70,6 @@ namespace SolutionManager
 			this.menuOpen = new System.Windows.Forms.MenuItem("打开方案(&O)...", new System.EventHandler(this.menuOpen_Click));
 			this.menuSave = new System.Windows.Forms.MenuItem("保存方案(&S)", new System.EventHandler(this.menuSave_Click));
 			this.menuConnect = new System.Windows.Forms.MenuItem("连接数据库(&C)...", new System.EventHandler(this.menuConnect_Click));
-			this.menuExit = new System.Windows.Forms.MenuItem("退出(&X)", new System.EventHandler(this.menuExit_Click));
 			this.menuEdit = new System.Windows.Forms.MenuItem("编辑(&E)");
 			this.menuNewNode = new System.Windows.Forms.MenuItem("新建节点...", new System.EventHandler(this.menuNewNode_Click));
 			this.menuNewAction = new System.Windows.Forms.MenuItem("新建动作...", new System.EventHandler(this.menuNewAction_Click));
@@ -85,6 +89,12 @@ namespace SolutionManager
 			this.tabGeneral = new System.Windows.Forms.TabPage("常规");
 			this.tabMapping = new System.Windows.Forms.TabPage("映射");
 			this.tabVariable = new System.Windows.Forms.TabPage("变量");
+			this.label1 = new System.Windows.Forms.Label();
+			this.label2 = new System.Windows.Forms.Label();
+			this.label3 = new System.Windows.Forms.Label();
+			this.label4 = new System.Windows.Forms.Label();
+			this.label5 = new System.Windows.Forms.Label();
+			this.label6 = new System.Windows.Forms.Label();
 			this.txtSolution = new System.Windows.Forms.TextBox();
 			this.txtCreator = new System.Windows.Forms.TextBox();
 			this.txtCreateDate = new System.Windows.Forms.TextBox();
@@ -105,7 +115,7 @@ namespace SolutionManager
 			// 
 			// menus
 			// 
-			this.menuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.menuNew, this.menuOpen, this.menuSave, this.menuConnect, this.menuExit });
+			this.menuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.menuNew, this.menuOpen, this.menuSave, this.menuConnect });
 			this.menuEdit.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.menuNewNode, this.menuNewAction, this.menuNewObj });
 			this.menuView.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.menuViewRef, this.menuViewLog });
 			this.menuTool.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { this.menuToolSql, this.menuToolUp, this.menuToolMapping });
@@ -116,29 +126,60 @@ namespace SolutionManager
 			// image lists: object tree 0 root/folder, 1 module, 2 object, 3 object not migrated,
 			// 4 mapped object, 5 action, 6 field; table tree 0 unmapped, 1 mapped
 			// 
-			System.Drawing.Color[] objectColors = { System.Drawing.Color.Goldenrod, System.Drawing.Color.SteelBlue, System.Drawing.Color.SeaGreen, System.Drawing.Color.Gray, System.Drawing.Color.DarkGreen, System.Drawing.Color.IndianRed, System.Drawing.Color.LightSteelBlue };
-			foreach (System.Drawing.Color color in objectColors)
-				this.imgObject.Images.Add(PlaceholderIcon(color));
-			this.imgTable.Images.Add(PlaceholderIcon(System.Drawing.Color.LightGray));
-			this.imgTable.Images.Add(PlaceholderIcon(System.Drawing.Color.SeaGreen));
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.Application);
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.WinLogo);
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.Question);
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.Error);
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.Information);
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.Shield);
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.Exclamation);
+			this.imgTable.Images.Add(System.Drawing.SystemIcons.Question);
+			this.imgTable.Images.Add(System.Drawing.SystemIcons.Information);
 			// 
 			// tabGeneral
 			// 
-			System.Windows.Forms.Control[] generalBoxes = { this.txtSolution, this.txtCreator, this.txtCreateDate, this.txtSourceDB, this.txtTargetDb, this.txtStandardDb };
-			string[] generalCaptions = { "方案名称", "创建人", "创建日期", "源数据库", "目标数据库", "标准数据库" };
-			string[] generalNames = { "txtSolution", "txtCreator", "txtCreateDate", "txtSourceDB", "txtTargetDb", "txtStandardDb" };
-			for (int i = 0; i < generalBoxes.Length; i++)
-			{
-				System.Windows.Forms.Label label = new System.Windows.Forms.Label();
-				label.Location = new System.Drawing.Point(16, 19 + i * 30);
-				label.Size = new System.Drawing.Size(90, 16);
-				label.Text = generalCaptions[i];
-				generalBoxes[i].Location = new System.Drawing.Point(110, 16 + i * 30);
-				generalBoxes[i].Name = generalNames[i];
-				generalBoxes[i].Size = new System.Drawing.Size(300, 21);
-				this.tabGeneral.Controls.Add(label);
-				this.tabGeneral.Controls.Add(generalBoxes[i]);
-			}
+			this.label1.Location = new System.Drawing.Point(16, 19);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(90, 16);
+			this.label1.Text = "方案名称";
+			this.txtSolution.Location = new System.Drawing.Point(110, 16);
+			this.txtSolution.Name = "txtSolution";
+			this.txtSolution.Size = new System.Drawing.Size(300, 21);
+			this.label2.Location = new System.Drawing.Point(16, 49);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(90, 16);
+			this.label2.Text = "创建人";
+			this.txtCreator.Location = new System.Drawing.Point(110, 46);
+			this.txtCreator.Name = "txtCreator";
+			this.txtCreator.Size = new System.Drawing.Size(300, 21);
+			this.label3.Location = new System.Drawing.Point(16, 79);
+			this.label3.Name = "label3";
+			this.label3.Size = new System.Drawing.Size(90, 16);
+			this.label3.Text = "创建日期";
+			this.txtCreateDate.Location = new System.Drawing.Point(110, 76);
+			this.txtCreateDate.Name = "txtCreateDate";
+			this.txtCreateDate.Size = new System.Drawing.Size(300, 21);
+			this.label4.Location = new System.Drawing.Point(16, 109);
+			this.label4.Name = "label4";
+			this.label4.Size = new System.Drawing.Size(90, 16);
+			this.label4.Text = "源数据库";
+			this.txtSourceDB.Location = new System.Drawing.Point(110, 106);
+			this.txtSourceDB.Name = "txtSourceDB";
+			this.txtSourceDB.Size = new System.Drawing.Size(300, 21);
+			this.label5.Location = new System.Drawing.Point(16, 139);
+			this.label5.Name = "label5";
+			this.label5.Size = new System.Drawing.Size(90, 16);
+			this.label5.Text = "目标数据库";
+			this.txtTargetDb.Location = new System.Drawing.Point(110, 136);
+			this.txtTargetDb.Name = "txtTargetDb";
+			this.txtTargetDb.Size = new System.Drawing.Size(300, 21);
+			this.label6.Location = new System.Drawing.Point(16, 169);
+			this.label6.Name = "label6";
+			this.label6.Size = new System.Drawing.Size(90, 16);
+			this.label6.Text = "标准数据库";
+			this.txtStandardDb.Location = new System.Drawing.Point(110, 166);
+			this.txtStandardDb.Name = "txtStandardDb";
+			this.txtStandardDb.Size = new System.Drawing.Size(300, 21);
 			this.txtSolution.ReadOnly = true;
 			this.txtCreator.ReadOnly = true;
 			this.txtCreateDate.ReadOnly = true;
@@ -154,6 +195,18 @@ namespace SolutionManager
 			this.radSql.Size = new System.Drawing.Size(140, 20);
 			this.radSql.Text = "SQL迁移";
 			this.radSql.CheckedChanged += new System.EventHandler(this.radSql_CheckedChanged);
+			this.tabGeneral.Controls.Add(this.label1);
+			this.tabGeneral.Controls.Add(this.txtSolution);
+			this.tabGeneral.Controls.Add(this.label2);
+			this.tabGeneral.Controls.Add(this.txtCreator);
+			this.tabGeneral.Controls.Add(this.label3);
+			this.tabGeneral.Controls.Add(this.txtCreateDate);
+			this.tabGeneral.Controls.Add(this.label4);
+			this.tabGeneral.Controls.Add(this.txtSourceDB);
+			this.tabGeneral.Controls.Add(this.label5);
+			this.tabGeneral.Controls.Add(this.txtTargetDb);
+			this.tabGeneral.Controls.Add(this.label6);
+			this.tabGeneral.Controls.Add(this.txtStandardDb);
 			this.tabGeneral.Controls.Add(this.radUp);
 			this.tabGeneral.Controls.Add(this.radSql);
 			// 
@@ -223,16 +276,5 @@ namespace SolutionManager
 			this.ResumeLayout(false);
 		}
 		#endregion
-
-		/// <summary>
-		/// A blank square of one colour: the placeholder of a tree icon.
-		/// </summary>
-		private static System.Drawing.Image PlaceholderIcon(System.Drawing.Color color)
-		{
-			System.Drawing.Bitmap icon = new System.Drawing.Bitmap(16, 16);
-			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(icon))
-				g.FillRectangle(new System.Drawing.SolidBrush(color), 3, 3, 10, 10);
-			return icon;
-		}
 	}
 }

@@ -81,11 +81,6 @@ namespace SolutionManager
 			_modifySolution = false;
 		}
 
-		private void menuExit_Click(object sender, EventArgs e)
-		{
-			Close();
-		}
-
 		/// <summary>
 		/// Resets the window and shows m_Solu in it, with the root node selected.
 		/// </summary>
@@ -134,7 +129,15 @@ namespace SolutionManager
 		/// </summary>
 		private DBInfo SetDBInfo(string desc, KDConnectionInfo conn)
 		{
-			DBInfo db = m_Solu.Database.Find(d => d.Desc.Equals(desc, StringComparison.OrdinalIgnoreCase));
+			DBInfo db = null;
+			foreach (DBInfo info in m_Solu.Database)
+			{
+				if (info.Desc.Equals(desc, StringComparison.OrdinalIgnoreCase))
+				{
+					db = info;
+					break;
+				}
+			}
 			if (db == null)
 			{
 				db = new DBInfo();
@@ -222,9 +225,7 @@ namespace SolutionManager
 
 		private void AddNodes(TreeNode parent, NodeCollection nodes)
 		{
-			List<Node> sorted = new List<Node>(nodes);
-			sorted.Sort((a, b) => a.Index.CompareTo(b.Index));
-			foreach (Node n in sorted)
+			foreach (Node n in SortByIndex(nodes))
 			{
 				TreeNode child = parent.Nodes.Add(n.Name);
 				child.Tag = n;
@@ -247,6 +248,24 @@ namespace SolutionManager
 				else
 					child.ImageIndex = 5;
 				child.SelectedImageIndex = child.ImageIndex;
+			}
+		}
+
+		/// <summary>
+		/// The nodes in Index order.
+		/// </summary>
+		private static ArrayList SortByIndex(NodeCollection nodes)
+		{
+			ArrayList sorted = new ArrayList(nodes);
+			sorted.Sort(new NodeIndexComparer());
+			return sorted;
+		}
+
+		private class NodeIndexComparer : IComparer
+		{
+			public int Compare(object x, object y)
+			{
+				return ((Node)x).Index.CompareTo(((Node)y).Index);
 			}
 		}
 
@@ -288,8 +307,13 @@ namespace SolutionManager
 			{
 				foreach (TreeNode tableNode in root.Nodes)
 				{
-					tableNode.Checked = bizObject.SourceTables.Exists(t => t.Name.Equals(tableNode.Text, StringComparison.OrdinalIgnoreCase)
-						&& t.SourceDB.Equals(root.Tag.ToString(), StringComparison.OrdinalIgnoreCase));
+					bool mapped = false;
+					foreach (Table table in bizObject.SourceTables)
+					{
+						if (table.Name.Equals(tableNode.Text, StringComparison.OrdinalIgnoreCase) && table.SourceDB.Equals(root.Tag.ToString(), StringComparison.OrdinalIgnoreCase))
+							mapped = true;
+					}
+					tableNode.Checked = mapped;
 					tableNode.ImageIndex = tableNode.SelectedImageIndex = tableNode.Checked ? 1 : 0;
 					if (tableNode.Checked)
 					{
@@ -361,9 +385,19 @@ namespace SolutionManager
 			}
 			else
 				return;
+			Node edited = (Node)node.Tag;
+			string oldName = edited.Name;
 			if (dialog.ShowDialog(this) == DialogResult.OK)
 			{
-				node.Text = ((Node)node.Tag).Name;
+				string newName = edited.Name;
+				edited.Name = oldName;
+				if (newName.Trim().ToUpper() != oldName.Trim().ToUpper() && IsRepeatName(objType, newName))
+				{
+					MessageBox.Show(this, "存在同名的系统节点，修改节点失败！", "星河提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					return;
+				}
+				edited.Name = newName;
+				node.Text = newName;
 				_modifySolution = true;
 			}
 		}
@@ -381,11 +415,16 @@ namespace SolutionManager
 		{
 			ListViewItem item = lstLogInfo.Items.Add(log.LogTime.ToString());
 			item.SubItems.Add(log.TableName);
-			item.SubItems.Add(log.Type.ToString());
+			item.SubItems.Add(LogTypeNames[(int)log.Type]);
 			item.SubItems.Add(log.Description);
 			_logCol.Add(log);
 			Application.DoEvents();
 		}
+
+		/// <summary>
+		/// Each LogType group by its first name; its other names are aliases of the same value.
+		/// </summary>
+		private static readonly string[] LogTypeNames = { "Information", "Success", "Warning", "Error", "Exception" };
 
 		private void ShowException(string description, string tableName, LogType type)
 		{
@@ -415,9 +454,7 @@ namespace SolutionManager
 		{
 			if (_logFile == null)
 				_logFile = Path.Combine(Environment.CurrentDirectory, "迁移日志" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".xls");
-			List<Node> nodes = new List<Node>(module.Nodes);
-			nodes.Sort((a, b) => a.Index.CompareTo(b.Index));
-			foreach (Node child in nodes)
+			foreach (Node child in SortByIndex(module.Nodes))
 			{
 				try
 				{
@@ -427,20 +464,23 @@ namespace SolutionManager
 							return false;
 					}
 					else if (child is BizObject)
-						ShowLog(CopyBizObject((BizObject)child));
+					{
+						if (((BizObject)child).Status)
+							ShowLog(CopyBizObject((BizObject)child));
+					}
 					else
 					{
 						foreach (LogInfo log in RunAction((Kingdee.VALDEZA.Solution.Action)child))
 						{
 							ShowLog(log);
-							if (log.FailStatus >= OnFailStauts.Stop)
+							if (log.Type >= LogType.Error && log.FailStatus >= OnFailStauts.Stop)
 								return false;
 						}
 					}
 				}
 				catch (Exception ex)
 				{
-					ShowException((ex.InnerException ?? ex).Message, child.Name, LogType.Error);
+					ShowException(ex.InnerException != null ? ex.InnerException.Message : ex.Message, child.Name, LogType.Error);
 					return false;
 				}
 			}
@@ -483,16 +523,27 @@ namespace SolutionManager
 				List<string> sourceFields = new List<string>();
 				foreach (Field field in bizObject.Fields)
 				{
-					FieldSource source = field.FieldSources.Find(s => s.SourceTable.Equals(table.Name, StringComparison.OrdinalIgnoreCase));
-					if (source != null)
+					foreach (FieldSource source in field.FieldSources)
 					{
-						targetFields.Add(field.Name);
-						sourceFields.Add(source.SourceField);
+						if (source.SourceTable.Equals(table.Name, StringComparison.OrdinalIgnoreCase))
+						{
+							targetFields.Add(field.Name);
+							sourceFields.Add(source.SourceField);
+							break;
+						}
 					}
 				}
 				if (targetFields.Count == 0)
 					continue;
-				DBInfo sourceDB = m_Solu.Database.Find(d => d.Name.Equals(table.SourceDB, StringComparison.OrdinalIgnoreCase));
+				DBInfo sourceDB = null;
+				foreach (DBInfo db in m_Solu.Database)
+				{
+					if (db.Name.Equals(table.SourceDB, StringComparison.OrdinalIgnoreCase))
+					{
+						sourceDB = db;
+						break;
+					}
+				}
 				DataTable rows = OperateData.GetDataTable(ConnectionOf(sourceDB, _KDConn), "select " + string.Join(", ", sourceFields) + " from " + table.Name);
 				string[] parameters = new string[targetFields.Count];
 				for (int i = 0; i < parameters.Length; i++)

@@ -187,7 +187,6 @@ namespace Excel
 
         public object this[object RowIndex, object ColumnIndex]
         {
-            get { return new Range(m_Sheet, m_Row + Convert.ToInt32(RowIndex) - 1, m_Column + Convert.ToInt32(ColumnIndex) - 1); }
             set { new Range(m_Sheet, m_Row + Convert.ToInt32(RowIndex) - 1, m_Column + Convert.ToInt32(ColumnIndex) - 1).Cell.SetCellValue(Convert.ToString(value)); }
         }
 

@@ -105,10 +105,7 @@ namespace K3SolutionExtention
                     uiForm.DtAcct = dtRows;
                     sb = new System.Text.StringBuilder();
                     sb.AppendLine("Select Distinct FUnit as 计量单位 from KIS_GLUnit ");
-                    // dtRows is reused for the unit list, so the workbook export below writes
-                    // units, not accounts.
-                    dtRows = OperateData.GetDataTable(srcdb, sb.ToString());
-                    uiForm.DtUnit = dtRows;
+                    uiForm.DtUnit = OperateData.GetDataTable(srcdb, sb.ToString());
                     uiForm.AcctModifyType = AccountModifyType.ModifyNunit;
                     // The dialog writes its changes to the source database, not destdb.
                     uiForm.TargetDbConn= srcdb;

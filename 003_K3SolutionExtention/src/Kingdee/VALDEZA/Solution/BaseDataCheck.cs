@@ -752,9 +752,8 @@ namespace Kingdee.VALDEZA.Solution
                 }
                 if (!bAllOK)
                 {
-                    // The row count includes the caption row. For example, two mismatched classes
-                    // give dt.Rows.Count = 3.
-                    logInfo.Description = "自定义核算项目(数据一致性)的检查完成,总共有" + dt.Rows.Count.ToString() + "条自定义核算项目(数据一致性)数据,见文件:" + excelFile;
+                    // The first row is the caption row, so it is not counted.
+                    logInfo.Description = "自定义核算项目(数据一致性)的检查完成,总共有" + (dt.Rows.Count - 1).ToString() + "条自定义核算项目(数据一致性)数据,见文件:" + excelFile;
                     logInfo.LogFile = logFile;
                     LogExcel.ExportExcel(excelFile, logFile, dt);
                 }
