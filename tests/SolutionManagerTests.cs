@@ -328,7 +328,7 @@ namespace Tests
             string[] log = MigrateBySql(out workbook);
             Assert.Equal(new[] { "迁移|Success|开始迁移...", "数据库修复|Information|修复完毕" }, log.Take(2));
             Assert.StartsWith("使用状态的检查...|Success|使用状态的检查完成,使用状态表中共4条数据", log[2]);
-            Assert.Equal(new[] { "|Success|KIS账套中无计时计件工资数据，迁移成功！", "t_ICItem|Success|物料迁移完成，共2条数据", "新方案|Success|迁移结束！" }, log.Skip(3));
+            Assert.Equal(new[] { "计时计件工资|Success|KIS账套中无计时计件工资数据，迁移成功！", "t_ICItem|Success|物料迁移完成，共2条数据", "新方案|Success|迁移结束！" }, log.Skip(3));
             Assert.Equal(2, OperateData.GetDataTable(Db.Connection("sm_run_dst"), "select * from t_ICItem").Rows.Count);
 
             using (FileStream stream = File.OpenRead(workbook))
@@ -358,17 +358,24 @@ namespace Tests
         [Fact]
         public void Job9_BuildsAModuleByComparingTheDatabases()
         {
-            Db.Run("sm_cmp_src", "drop table if exists t_Common", "drop table if exists t_OnlySource", "create table t_Common (FID int)", "create table t_OnlySource (FID int)");
-            Db.Run("sm_cmp_dst", "drop table if exists t_Common", "drop table if exists t_OnlyTarget", "create table t_Common (FID int)", "create table t_OnlyTarget (FID int, FName varchar(20))");
+            Db.Run("sm_cmp_src", "drop table if exists t_Common", "drop table if exists t_OnlySource",
+                "create table t_Common (FID int primary key, FName varchar(20), FOld int)", "create table t_OnlySource (FID int)");
+            Db.Run("sm_cmp_dst", "drop table if exists t_Common", "drop table if exists t_OnlyTarget",
+                "create table t_Common (FID int primary key, FName varchar(40), FNew int)", "create table t_OnlyTarget (FID int, FName varchar(20))");
             Connect("sm_cmp_src", "sm_cmp_dst");
             Click("menuViewRef_Click");
-            var messages = Ui.Drive(dialog => { }, () => Click("menuToolMapping_Click"), messageButton: 1);
+            Assert.Empty(Ui.Drive(dialog => { }, () => Click("menuToolMapping_Click")));
 
-            Assert.StartsWith("异常错误,是否继续?:", Assert.Single(messages));
             ModuleNode module = (ModuleNode)Solution.Nodes.Single();
             Assert.Equal("数据库映射", module.Name);
-            BizObject onlyTarget = (BizObject)module.Nodes.Single(n => n.Name == "t_onlytarget");
-            Assert.Equal(new[] { "fid", "fname" }, onlyTarget.Fields.Select(f => f.Name.ToLower()));
+            Assert.Equal(new[] { "t_common", "t_onlytarget" }, module.Nodes.Select(n => n.Name));
+            BizObject common = (BizObject)module.Nodes[0];
+            Assert.Equal("t_common", common.SourceTables.Single().Name);
+            Assert.Equal(new[] { "fid|t_common.fid", "fname|t_common.fname", "fnew|" },
+                common.Fields.Select(f => f.Name + "|" + string.Join(",", f.FieldSources.Select(x => x.SourceTable + "." + x.SourceField))));
+            BizObject onlyTarget = (BizObject)module.Nodes[1];
+            Assert.Empty(onlyTarget.SourceTables);
+            Assert.Equal(new[] { "fid", "fname" }, onlyTarget.Fields.Select(f => f.Name));
         }
     }
 }

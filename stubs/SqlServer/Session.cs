@@ -1,5 +1,5 @@
 // SQL Server stand-in: one client connection. Reads TDS messages, answers them, and runs each
-// batch on its own PostgreSQL connection whose search path is the catalog's schema.
+// batch (Batch) on its own PostgreSQL connection whose search path is the catalog's schema.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -80,24 +80,10 @@ namespace SqlServerStandIn
             TokenWriter tokens = new TokenWriter();
             try
             {
-                using (NpgsqlCommand cmd = new NpgsqlCommand(Catalog.Translate(sql), m_Pg))
-                {
-                    if (parameters != null)
-                        foreach (KeyValuePair<string, object> p in parameters)
-                            cmd.Parameters.AddWithValue(p.Key.TrimStart('@'), p.Value ?? DBNull.Value);
-                    using (NpgsqlDataReader reader = cmd.ExecuteReader())
-                    {
-                        do
-                        {
-                            if (reader.FieldCount > 0)
-                                tokens.ResultSet(reader);
-                        } while (reader.NextResult());
-                        int affected = reader.RecordsAffected;
-                        tokens.Done(affected >= 0 ? 0x10 : 0x00, 0, Math.Max(affected, 0));
-                    }
-                }
+                new Batch(m_Pg, tokens, parameters).Run(sql);
+                tokens.Done(0x00, 0, 0);
             }
-            catch (Exception e) when (e is NpgsqlException || e is InvalidOperationException || e is InvalidCastException || e is NotSupportedException || e is ArgumentException)
+            catch (Exception e)
             {
                 tokens = new TokenWriter();
                 PostgresException refused = e as PostgresException;

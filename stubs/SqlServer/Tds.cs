@@ -280,8 +280,11 @@ namespace SqlServerStandIn
 
         private enum Kind { Int, Long, Bit, Float, Real, Decimal, DateTime, Binary, Text }
 
-        /// <summary>Writes a result set: its columns, its rows and a DONE with the row count.</summary>
-        public void ResultSet(NpgsqlDataReader reader)
+        /// <summary>
+        /// Writes a result set: its columns, its rows and a DONE with the row count. A column that
+        /// names gives (the statement's spelling) takes that name where PostgreSQL folded or cut it.
+        /// </summary>
+        public void ResultSet(NpgsqlDataReader reader, List<string> names)
         {
             int count = reader.FieldCount;
             List<object[]> rows = new List<object[]>();
@@ -315,6 +318,8 @@ namespace SqlServerStandIn
                     default: m_Writer.Write((byte)0xE7); m_Writer.Write((ushort)0xFFFF); m_Writer.Write(Tds.Collation); break;
                 }
                 string name = reader.GetName(i) == "?column?" ? "" : reader.GetName(i);
+                if (names != null && i < names.Count && names[i] != null && names[i].StartsWith(name, StringComparison.OrdinalIgnoreCase))
+                    name = names[i];
                 m_Writer.Write(Tds.BVarChar(name));
             }
             foreach (object[] values in rows)

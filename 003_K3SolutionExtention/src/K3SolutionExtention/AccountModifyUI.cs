@@ -222,12 +222,10 @@ namespace K3SolutionExtention
                     frmAccountModify uiForm = new frmAccountModify();
                     uiForm.DtAcct = dtRows;
                     sb = new System.Text.StringBuilder();
-                    // Fixed two-row choice list. Like in the unit pass, it replaces dtRows before
-                    // the export.
+                    // Fixed two-row choice list.
                     sb.AppendLine("Select  '客户' as 往来单位  union Select  '供应商' as 往来单位 ");
                
-                    dtRows = OperateData.GetDataTable(srcdb, sb.ToString());
-                    uiForm.DtClsContact = dtRows;
+                    uiForm.DtClsContact = OperateData.GetDataTable(srcdb, sb.ToString());
                     uiForm.AcctModifyType = AccountModifyType.ModifyCls1;
                     uiForm.TargetDbConn = srcdb;
                     uiForm.ShowDialog();
