@@ -47,6 +47,13 @@ namespace Tests
             LogInfo warned = Run("SCMData.SCMData", "CheckCGRK", Src, Dst, "");
             Assert.Equal(LogType.Warning, warned.Type);
             Assert.Equal(OnFailStauts.Continue, warned.FailStatus);
+
+            Db.Run("scm_src", "drop table if exists t_SystemProfile", "create table t_SystemProfile (FCategory varchar(20), FKey varchar(20), FValue varchar(20))",
+                "insert into t_SystemProfile values ('IC', 'StartYear', '2010'), ('IC', 'StartPeriod', '3')",
+                "alter table ICStockBill add FDate datetime", "update ICStockBill set FDate = '2010-03-01'");
+            Assert.Equal("源帐套中不存在虚仓的启用期前的暂估入库单", Run("SCMData.SCMData", "CheckZGRK", Src, Dst, "").Description);
+            Db.Run("scm_src", "update ICStockBill set FDate = '2010-02-28'");
+            Assert.Equal("KIS帐套中存在虚仓的启用期前的暂估入库单，此部分数据将不予迁移。", Run("SCMData.SCMData", "CheckZGRK", Src, Dst, "").Description);
         }
 
         [Fact]
@@ -102,15 +109,38 @@ namespace Tests
         }
 
         [Fact]
-        public void Job23_BaseFaPaAndRpChecks()
+        public void Job23_BaseFaPaAndRpChecksReportWhatTheyFind()
         {
-            Db.Run("scm_src", "drop table if exists t_Currency", "create table t_Currency (FCurrencyID int, FNumber varchar(10), FName varchar(20))");
+            Db.Run("scm_src", "drop table if exists t_Currency", "drop table if exists t_FACard", "drop table if exists ICPiecewage", "drop table if exists ICHourlywage",
+                "drop table if exists t_SystemProfile", "drop table if exists t_PeriodDate", "drop table if exists t_RP_RBill", "drop table if exists t_RP_PBill",
+                "drop table if exists t_RP_ROtherBill", "drop table if exists t_RP_POtherBill",
+                "create table t_Currency (FCurrencyID int, FNumber varchar(10), FName varchar(20), FExchangeRate float, FScale int)",
+                "insert into t_Currency values (1, 'RMB', '人民币', 1, 2), (2, 'USDX', '美元', 7, 2)",
+                "create table t_FACard (FAssetNumber varchar(20), FAssetName varchar(40), FDeprMethodID int)", "insert into t_FACard values ('A1', '车床', 10)",
+                "create table ICPiecewage (FID int)", "insert into ICPiecewage values (1)",
+                "create table t_SystemProfile (FCategory varchar(20), FKey varchar(20), FValue varchar(20))",
+                "insert into t_SystemProfile values ('IC', 'CurrentYear', '2010'), ('IC', 'CurrentPeriod', '3')",
+                "create table t_PeriodDate (FYear int, FPeriod int, FStartDate datetime)", "insert into t_PeriodDate values (2010, 3, '2010-03-01')",
+                "create table t_RP_RBill (FBillNo varchar(20), FDate datetime)", "create table t_RP_PBill (FBillNo varchar(20), FDate datetime)",
+                "create table t_RP_ROtherBill (FBillNo varchar(20), FDate datetime)", "create table t_RP_POtherBill (FBillNo varchar(20), FDate datetime)",
+                "insert into t_RP_RBill values ('R1', '2010-02-27'), ('R2', '2010-03-02')");
             LogInfo currency = Run("BaseData", "CheckSystenOptionInfo", Src, Dst, "");
             Assert.Equal("币别代码检查", currency.TableName);
             Assert.Equal(OnFailStauts.Stop, currency.FailStatus);
+            Assert.Contains("共发现币别代码超过3位长度的数据：1条", currency.Description);
+            Assert.Contains("USDX", currency.Description);
 
+            string file = Path.Combine(Path.GetTempPath(), "job23.xls");
+            File.Delete(file);
+            Assert.Equal(LogType.Warning, Run("FAData", "CheckFaDate", Src, Dst, file).Type);
             Assert.Equal(OnFailStauts.Stop, Run("FAData", "CheckFaDate", Db.Connection("scm_empty"), Dst, "").FailStatus);
-            Assert.Equal("KIS账套中无计时计件工资数据，迁移成功！", Run("PAData", "CheckJSJJPA", Src, Dst, "").Description);
+            LogInfo wages = Run("PAData", "CheckJSJJPA", Src, Dst, "");
+            Assert.Equal("KIS账套中存在计时计件工资数据，此部分数据将不予迁移！", wages.Description);
+            Assert.Equal(LogType.Warning, wages.Type);
+
+            LogInfo bills = Run("RPData", "CheckRPBill", Src, Dst, file);
+            Assert.StartsWith("存在当前期间及后期单据数据：1条", bills.Description);
+            Assert.Equal(OnFailStauts.Stop, bills.FailStatus);
             Assert.Equal("结账状态检查正常", Run("RPData", "CheckRPFinish", Src, Dst, "").Description);
         }
     }

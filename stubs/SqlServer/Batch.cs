@@ -195,58 +195,40 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// UPDATE/DELETE with a FROM clause of inner joins, as PostgreSQL writes them: the target's
-        /// own FROM entry becomes the statement's table, the other entries its FROM (USING), and
-        /// the join conditions join the WHERE clause.
+        /// UPDATE/DELETE t .. FROM .. JOIN ..: the target takes an alias of its own and is matched
+        /// by row to its entry in the FROM clause, which PostgreSQL then reads as written.
         /// </summary>
         private static string FromJoins(Rewriter sql, TSqlStatement statement, UpdateDeleteSpecificationBase spec, IList<SetClause> setClauses)
         {
-            List<TableReference> tables = new List<TableReference>();
-            List<BooleanExpression> conditions = new List<BooleanExpression>();
             NamedTableReference target = spec.Target as NamedTableReference;
-            if (target == null || !Flatten(spec.FromClause.TableReferences, tables, conditions))
-                return sql.Emit(statement);
-            string targetName = target.SchemaObject.BaseIdentifier.Value;
-            TableReference own = tables.Find(t => t is NamedTableReference n
-                && (n.Alias != null && n.Alias.Value.Equals(targetName, StringComparison.OrdinalIgnoreCase)
-                    || n.SchemaObject.BaseIdentifier.Value.Equals(targetName, StringComparison.OrdinalIgnoreCase)));
+            NamedTableReference own = target == null ? null : Find(spec.FromClause.TableReferences, target.SchemaObject.BaseIdentifier.Value);
             if (own == null)
                 return sql.Emit(statement);
-            tables.Remove(own);
+            StringBuilder text = new StringBuilder(setClauses != null ? "update " : "delete from ").Append(sql.Emit(own.SchemaObject)).Append(" as standin_target");
+            for (int i = 0; setClauses != null && i < setClauses.Count; i++)
+                text.Append(i > 0 ? ", " : " set ").Append(sql.Emit(setClauses[i]));
+            IList<TableReference> tables = spec.FromClause.TableReferences;
+            text.Append(setClauses != null ? " from " : " using ").Append(sql.Emit(tables[0].FirstTokenIndex, tables[tables.Count - 1].LastTokenIndex));
+            text.Append(" where standin_target.ctid = ").Append(own.Alias != null ? sql.Emit(own.Alias) : sql.Emit(own.SchemaObject)).Append(".ctid");
             if (spec.WhereClause != null)
-                conditions.Add(spec.WhereClause.SearchCondition);
-            StringBuilder text = new StringBuilder();
-            if (setClauses != null)
-            {
-                text.Append("update ").Append(sql.Emit(own)).Append(" set ");
-                for (int i = 0; i < setClauses.Count; i++)
-                    text.Append(i > 0 ? ", " : "").Append(sql.Emit(setClauses[i]));
-            }
-            else
-                text.Append("delete from ").Append(sql.Emit(own));
-            for (int i = 0; i < tables.Count; i++)
-                text.Append(i > 0 ? ", " : setClauses != null ? " from " : " using ").Append(sql.Emit(tables[i]));
-            for (int i = 0; i < conditions.Count; i++)
-                text.Append(i > 0 ? " and (" : " where (").Append(sql.Emit(conditions[i])).Append(")");
+                text.Append(" and (").Append(sql.Emit(spec.WhereClause.SearchCondition)).Append(")");
             return text.ToString();
         }
 
-        private static bool Flatten(IList<TableReference> references, List<TableReference> tables, List<BooleanExpression> conditions)
+        /// <summary>The FROM entry that is the table or alias of this name.</summary>
+        private static NamedTableReference Find(IList<TableReference> references, string name)
         {
             foreach (TableReference reference in references)
             {
-                if (reference is QualifiedJoin join && join.QualifiedJoinType == QualifiedJoinType.Inner)
-                {
-                    if (!Flatten(new[] { join.FirstTableReference, join.SecondTableReference }, tables, conditions))
-                        return false;
-                    conditions.Add(join.SearchCondition);
-                }
-                else if (reference is NamedTableReference || reference is QueryDerivedTable)
-                    tables.Add(reference);
-                else
-                    return false;
+                NamedTableReference named = reference as NamedTableReference;
+                JoinTableReference join = reference as JoinTableReference;
+                NamedTableReference found = named != null && ((named.Alias != null ? named.Alias.Value : named.SchemaObject.BaseIdentifier.Value).Equals(name, StringComparison.OrdinalIgnoreCase)
+                    || named.SchemaObject.BaseIdentifier.Value.Equals(name, StringComparison.OrdinalIgnoreCase)) ? named
+                    : join != null ? Find(new[] { join.FirstTableReference, join.SecondTableReference }, name) : null;
+                if (found != null)
+                    return found;
             }
-            return true;
+            return null;
         }
 
         /// <summary>EXEC(string ..) runs the string as a batch; EXEC procedure .. queries the catalog function of that name.</summary>
@@ -358,9 +340,9 @@ namespace SqlServerStandIn
 
         /// <summary>
         /// The text of a statement, or of a part of it, for PostgreSQL: variables become positional
-        /// parameters, #temp names are quoted, and the T-SQL forms below are written as PostgreSQL
-        /// writes them. A rewrite is an edit of the tokens of one part of the statement; an edit
-        /// that emits its own part again gets the edits inside it.
+        /// parameters, #temp names are quoted, N'..' is '..', and the T-SQL forms below are written
+        /// as PostgreSQL writes them. A rewrite is an edit of the tokens of one part of the
+        /// statement; an edit that emits its own part again gets the edits inside it.
         /// </summary>
         private class Rewriter : TSqlFragmentVisitor
         {
@@ -446,6 +428,9 @@ namespace SqlServerStandIn
                 }
                 if (token.TokenType == TSqlTokenType.Identifier && token.Text.StartsWith("#"))
                     return Name(token.Text);
+                // N'..' is PostgreSQL's fixed-width char, which drops trailing spaces; its strings are Unicode anyway.
+                if (token.TokenType == TSqlTokenType.UnicodeStringLiteral)
+                    return token.Text.Substring(1);
                 return token.Text;
             }
 
@@ -489,12 +474,19 @@ namespace SqlServerStandIn
                     Add(node, () => Emit(node.Expression) + " AS " + Name(node.ColumnName.Value));
             }
 
-            /// <summary>T-SQL functions that PostgreSQL names otherwise.</summary>
+            /// <summary>
+            /// T-SQL functions that PostgreSQL names otherwise. ISNULL(x, 0) takes x's type, so its
+            /// number is written as a literal that PostgreSQL types after x.
+            /// </summary>
             public override void Visit(FunctionCall node)
             {
                 string name = node.FunctionName.Value.ToLowerInvariant();
                 if (name == "isnull")
+                {
                     Add(node.FunctionName, () => "coalesce");
+                    if (node.Parameters.Count == 2 && (node.Parameters[1] is IntegerLiteral || node.Parameters[1] is NumericLiteral))
+                        Add(node.Parameters[1], () => "'" + ((Literal)node.Parameters[1]).Value + "'");
+                }
                 else if (name == "char")
                     Add(node.FunctionName, () => "chr");
             }
@@ -547,6 +539,33 @@ namespace SqlServerStandIn
             {
                 if (node.Column != null && node.Column.MultiPartIdentifier.Count > 1)
                     Add(node.Column, () => Emit(node.Column.MultiPartIdentifier.Identifiers[node.Column.MultiPartIdentifier.Count - 1]));
+            }
+
+            /// <summary>x = '': text, so that a number compared with it converts '' as SQL Server does (to 0).</summary>
+            public override void Visit(BooleanComparisonExpression node)
+            {
+                foreach (ScalarExpression side in new[] { node.FirstExpression, node.SecondExpression })
+                    if (side is StringLiteral && ((StringLiteral)side).Value.Length == 0)
+                        Add(side, () => "''::text");
+            }
+
+            /// <summary>
+            /// CASE .. THEN x ELSE '' END: SQL Server gives '' the CASE's type, so a number gets 0;
+            /// tsql_empty(x) is '' or 0 in x's type.
+            /// </summary>
+            public override void Visit(CaseExpression node)
+            {
+                List<ScalarExpression> results = new List<ScalarExpression> { node.ElseExpression };
+                if (node is SearchedCaseExpression)
+                    foreach (WhenClause clause in ((SearchedCaseExpression)node).WhenClauses)
+                        results.Add(clause.ThenExpression);
+                else
+                    foreach (WhenClause clause in ((SimpleCaseExpression)node).WhenClauses)
+                        results.Add(clause.ThenExpression);
+                ScalarExpression typed = results.Find(r => r != null && !(r is StringLiteral) && !(r is NullLiteral));
+                foreach (ScalarExpression result in results)
+                    if (typed != null && result is StringLiteral && ((StringLiteral)result).Value.Length == 0)
+                        Add(result, () => "tsql_empty(" + Emit(typed) + ")");
             }
 
             /// <summary>LIKE with a [character class] as SIMILAR TO, which reads % _ and [..] as LIKE does.</summary>

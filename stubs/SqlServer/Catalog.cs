@@ -22,20 +22,25 @@ create or replace view public.syscolumns as
   from pg_attribute a join sysobjects o on o.id = a.attrelid
   where a.attnum > 0 and not a.attisdropped;
 create or replace function public.object_id(name text) returns int language sql stable as
-  $$ select id from sysobjects where name = regexp_replace(replace(replace($1, '[', ''), ']', ''), '^.*\.', '') $$;
+  $$ select id from sysobjects where name = regexp_replace(replace(replace($1, '[', ''), ']', ''), '^.*\.', '')::citext $$;
 create or replace function public.len(text) returns int language sql immutable as $$ select length(rtrim($1)) $$;
 create or replace function public.space(int) returns text language sql immutable as $$ select repeat(' ', $1) $$;
+create or replace function public.tsql_empty(anyelement) returns anyelement language plpgsql immutable as
+  $$ declare result alias for $0; begin result := ''; return result; exception when others then result := 0; return result; end $$;
 create or replace function public.month(timestamp) returns int language sql immutable as $$ select extract(month from $1)::int $$;
 drop operator if exists public.+ (text, text);
 create operator public.+ (leftarg = text, rightarg = text, function = textcat);
-do $$ declare op text; n int := 0; begin
-  foreach op in array array['=', '<>', '<', '>', '<=', '>='] loop
-    n := n + 1;
-    execute format('create or replace function public.datetime_cmp%s(timestamp, text) returns bool language sql immutable as ''select $1 %s $2::timestamp''', n, op);
-    execute format('create or replace function public.datetime_cmp%s(text, timestamp) returns bool language sql immutable as ''select $1::timestamp %s $2''', n, op);
-    execute format('drop operator if exists public.%s (timestamp, text); drop operator if exists public.%s (text, timestamp)', op, op);
-    execute format('create operator public.%s (leftarg = timestamp, rightarg = text, function = public.datetime_cmp%s)', op, n);
-    execute format('create operator public.%s (leftarg = text, rightarg = timestamp, function = public.datetime_cmp%s)', op, n);
+do $$ declare t text; op text; convert text; n int := 0; begin
+  foreach t in array array['timestamp', 'integer', 'numeric'] loop
+    convert := case t when 'timestamp' then '%s::timestamp' else 'coalesce(nullif(btrim(%s), ''''), ''0'')::' || t end;
+    foreach op in array array['=', '<>', '<', '>', '<=', '>='] loop
+      n := n + 1;
+      execute format('create or replace function public.tsql_compare%s(%s, text) returns bool language sql immutable as %L', n, t, 'select $1 ' || op || ' ' || format(convert, '$2'));
+      execute format('create or replace function public.tsql_compare%s(text, %s) returns bool language sql immutable as %L', n, t, 'select ' || format(convert, '$1') || ' ' || op || ' $2');
+      execute format('drop operator if exists public.%s (%s, text); drop operator if exists public.%s (text, %s)', op, t, op, t);
+      execute format('create operator public.%s (leftarg = %s, rightarg = text, function = public.tsql_compare%s)', op, t, n);
+      execute format('create operator public.%s (leftarg = text, rightarg = %s, function = public.tsql_compare%s)', op, t, n);
+    end loop;
   end loop;
 end $$;
 
