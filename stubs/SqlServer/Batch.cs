@@ -476,7 +476,7 @@ namespace SqlServerStandIn
 
             /// <summary>
             /// T-SQL functions that PostgreSQL names otherwise. ISNULL(x, 0) takes x's type, so its
-            /// number is written as a literal that PostgreSQL types after x.
+            /// number is written as a literal that PostgreSQL types after x, and its '' as tsql_empty(x).
             /// </summary>
             public override void Visit(FunctionCall node)
             {
@@ -486,6 +486,8 @@ namespace SqlServerStandIn
                     Add(node.FunctionName, () => "coalesce");
                     if (node.Parameters.Count == 2 && (node.Parameters[1] is IntegerLiteral || node.Parameters[1] is NumericLiteral))
                         Add(node.Parameters[1], () => "'" + ((Literal)node.Parameters[1]).Value + "'");
+                    else if (node.Parameters.Count == 2 && node.Parameters[1] is StringLiteral && ((StringLiteral)node.Parameters[1]).Value.Length == 0)
+                        Add(node.Parameters[1], () => "tsql_empty(" + Emit(node.Parameters[0]) + ")");
                 }
                 else if (name == "char")
                     Add(node.FunctionName, () => "chr");
