@@ -373,6 +373,9 @@ namespace Tests
             Assert.Equal("t_common", common.SourceTables.Single().Name);
             Assert.Equal(new[] { "fid|t_common.fid", "fname|t_common.fname", "fnew|" },
                 common.Fields.Select(f => f.Name + "|" + string.Join(",", f.FieldSources.Select(x => x.SourceTable + "." + x.SourceField))));
+            Call("SetMappingTable", common);
+            Assert.True(Get<TreeView>("treeSourceDB").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "t_common").Checked);
+            Assert.Single(Get<System.Collections.ArrayList>("m_Label"));
             BizObject onlyTarget = (BizObject)module.Nodes[1];
             Assert.Empty(onlyTarget.SourceTables);
             Assert.Equal(new[] { "fid", "fname" }, onlyTarget.Fields.Select(f => f.Name));

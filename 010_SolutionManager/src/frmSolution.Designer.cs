@@ -126,14 +126,14 @@ namespace SolutionManager
 			// image lists: object tree 0 root/folder, 1 module, 2 object, 3 object not migrated,
 			// 4 mapped object, 5 action, 6 field; table tree 0 unmapped, 1 mapped
 			// 
-			this.imgObject.Images.Add(System.Drawing.SystemIcons.Application);
 			this.imgObject.Images.Add(System.Drawing.SystemIcons.WinLogo);
-			this.imgObject.Images.Add(System.Drawing.SystemIcons.Question);
-			this.imgObject.Images.Add(System.Drawing.SystemIcons.Error);
-			this.imgObject.Images.Add(System.Drawing.SystemIcons.Information);
 			this.imgObject.Images.Add(System.Drawing.SystemIcons.Shield);
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.Question);
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.Hand);
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.Information);
 			this.imgObject.Images.Add(System.Drawing.SystemIcons.Exclamation);
-			this.imgTable.Images.Add(System.Drawing.SystemIcons.Question);
+			this.imgObject.Images.Add(System.Drawing.SystemIcons.Application);
+			this.imgTable.Images.Add(System.Drawing.SystemIcons.Application);
 			this.imgTable.Images.Add(System.Drawing.SystemIcons.Information);
 			// 
 			// tabGeneral

@@ -289,7 +289,8 @@ namespace SolutionManager
 		}
 
 		/// <summary>
-		/// Selects the business object's node, checks its source tables and joins them to it.
+		/// Selects the business object's node, checks its source tables and joins them to it. A
+		/// table without SourceDB is read from the connected source, as the run reads it.
 		/// </summary>
 		private void SetMappingTable(BizObject bizObject)
 		{
@@ -310,7 +311,7 @@ namespace SolutionManager
 					bool mapped = false;
 					foreach (Table table in bizObject.SourceTables)
 					{
-						if (table.Name.Equals(tableNode.Text, StringComparison.OrdinalIgnoreCase) && table.SourceDB.Equals(root.Tag.ToString(), StringComparison.OrdinalIgnoreCase))
+						if (table.Name.Equals(tableNode.Text, StringComparison.OrdinalIgnoreCase) && (table.SourceDB.Length == 0 || table.SourceDB.Equals(root.Tag.ToString(), StringComparison.OrdinalIgnoreCase)))
 							mapped = true;
 					}
 					tableNode.Checked = mapped;
