@@ -14,11 +14,13 @@ namespace Tests
         /// <summary>
         /// Runs the call; each dialog it opens is handed once to answer, and each message box is
         /// closed with its default button, or the button numbered messageButton, after its text
-        /// is kept. Returns the message box texts.
+        /// is kept. A failure while answering closes the dialog and is thrown once the call returns.
+        /// Returns the message box texts.
         /// </summary>
         public static List<string> Drive(Action<Form> answer, Action call, int messageButton = -1)
         {
             List<string> messages = new List<string>();
+            Exception failure = null;
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             using (Timer timer = new Timer())
             {
@@ -36,12 +38,18 @@ namespace Tests
                             form.BeginInvoke((Action)buttons[messageButton >= 0 ? messageButton : (int)Field(form, "msgbox_default") >> 8].PerformClick);
                         }
                         else
-                            form.BeginInvoke(answer, form);
+                            form.BeginInvoke((Action)delegate
+                            {
+                                try { answer(form); }
+                                catch (Exception e) { failure = e; form.Close(); }
+                            });
                     }
                 };
                 timer.Start();
                 call();
             }
+            if (failure != null)
+                throw new InvalidOperationException("answering a dialog failed: " + failure.Message, failure);
             return messages;
         }
 
