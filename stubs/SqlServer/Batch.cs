@@ -46,7 +46,6 @@ namespace SqlServerStandIn
 
         private void Run(TSqlStatement statement)
         {
-            Rewriter sql = new Rewriter(this, statement);
             switch (statement)
             {
                 case PredicateSetStatement _:
@@ -57,15 +56,19 @@ namespace SqlServerStandIn
                         Run(inner);
                     return;
                 case IfStatement branch:
-                    if (Test(sql, branch.Predicate))
+                    if (Test(branch.Predicate))
                         Run(branch.ThenStatement);
                     else if (branch.ElseStatement != null)
                         Run(branch.ElseStatement);
                     return;
                 case WhileStatement loop:
-                    while (Test(sql, loop.Predicate))
+                    while (Test(loop.Predicate))
                         Run(loop.Statement);
                     return;
+            }
+            Rewriter sql = new Rewriter(this, statement);
+            switch (statement)
+            {
                 case DeclareVariableStatement declare:
                     foreach (DeclareVariableElement element in declare.Declarations)
                     {
@@ -100,9 +103,9 @@ namespace SqlServerStandIn
         }
 
         /// <summary>The predicate, evaluated by PostgreSQL; unknown is false.</summary>
-        private bool Test(Rewriter sql, BooleanExpression predicate)
+        private bool Test(BooleanExpression predicate)
         {
-            sql.Parameters.Clear();
+            Rewriter sql = new Rewriter(this, predicate);
             // ScriptDom's EXISTS predicate starts at its parenthesis, after the keyword.
             string text = (predicate is ExistsPredicate ? "exists" : "") + sql.Emit(predicate);
             return Convert.ToInt32(LastRow(sql.Parameters, "select case when " + text + " then 1 else 0 end")[0]) == 1;
@@ -359,11 +362,11 @@ namespace SqlServerStandIn
             private readonly HashSet<Edit> m_Active = new HashSet<Edit>();
             public readonly List<object> Parameters = new List<object>();
 
-            public Rewriter(Batch batch, TSqlStatement statement)
+            public Rewriter(Batch batch, TSqlFragment fragment)
             {
                 m_Batch = batch;
-                m_Tokens = statement.ScriptTokenStream;
-                statement.Accept(this);
+                m_Tokens = fragment.ScriptTokenStream;
+                fragment.Accept(this);
             }
 
             /// <summary>A column or alias name: plain when it is a simple name, else quoted as the [brackets] rewrite quotes.</summary>
