@@ -156,6 +156,28 @@ namespace Tests
             }, () => Click("popmEdit_Click"));
             Assert.Equal(new[] { "存在同名的系统节点，修改节点失败！" }, refused);
             Assert.Equal("账务", module.Name);
+
+            Db.Run("sm_dst", "drop table if exists t_ICItem", "create table t_ICItem (FItemID int)");
+            Get<TextBox>("txtTargetDb").Tag = new DBInfo { Name = "sm_dst", Desc = "DestinationDB", Connectionstring = Db.Connection("sm_dst") };
+            BizObject item = new BizObject { Name = "物料", TargetTable = "t_ICItem", Index = 2 };
+            module.Nodes.Add(item);
+            module.Nodes.Add(new BizObject { Name = "单位", TargetTable = "t_MeasureUnit", Index = 3 });
+            ObjectTree.SelectedNode = ((TreeNode)Call("SetMapping", moduleNode)).Nodes[1];
+            object[] targetTables = null;
+            refused = Ui.Drive(dialog =>
+            {
+                ComboBox targetTable = Ui.Find<ComboBox>(dialog, "cboTargetTable");
+                targetTables = targetTable.Items.Cast<object>().ToArray();
+                Ui.Find<TextBox>(dialog, "txtName").Text = "单位";
+                targetTable.Text = "t_Other";
+                Ui.Find<CheckBox>(dialog, "chkStatus").Checked = false;
+                Ui.Find<Button>(dialog, "btnOK").PerformClick();
+            }, () => Click("popmEdit_Click"));
+            Assert.Contains("t_icitem", targetTables.Select(t => t.ToString().ToLower()));
+            Assert.Equal(new[] { "存在同名的系统节点，修改节点失败！" }, refused);
+            Assert.Equal("物料", item.Name);
+            Assert.Equal("t_ICItem", item.TargetTable);
+            Assert.True(item.Status);
         }
 
         [Fact]
@@ -249,34 +271,30 @@ namespace Tests
         [Fact]
         public void Job8_CheckingATableMapsIt_UnmappingATableInUseIsRefused()
         {
-            Db.Run("sm_src", "drop table if exists t_Item", "create table t_Item (FItemID int)");
-            Connect("sm_src", "sm_dst");
-            AddNode("基础资料");
-            ModuleNode module = (ModuleNode)Solution.Nodes[0];
-            BizObject item = new BizObject { Name = "物料", TargetTable = "t_ICItem", Index = 1 };
-            item.Fields.Add(new Field { Name = "FItemID" });
-            module.Nodes.Add(item);
-            Call("SetMapping", ObjectTree.Nodes[0].Nodes[0]);
+            Db.Run("sm_map_src", "drop table if exists t_Item", "create table t_Item (FItemID int, FName varchar(20))");
+            Db.Run("sm_map_dst", "drop table if exists t_Item", "create table t_Item (FItemID int, FName varchar(20), FNew int)");
+            Connect("sm_map_src", "sm_map_dst");
+            Ui.Drive(dialog => { }, () => Click("menuToolMapping_Click"));
+            BizObject item = (BizObject)((ModuleNode)Solution.Nodes.Single()).Nodes.Single();
             Call("SetMappingTable", item);
-            Assert.Same(item, ObjectTree.SelectedNode.Tag);
-
             TreeNode table = Get<TreeView>("treeSourceDB").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.ToLower() == "t_item");
-            table.Checked = true;
-            Assert.Equal(table.Text, item.SourceTables.Single().Name);
-            Assert.Equal("sm_src", item.SourceTables.Single().SourceDB);
-            Assert.Single(Get<System.Collections.ArrayList>("m_Label"));
-            Assert.Equal(4, ObjectTree.SelectedNode.ImageIndex);
+            Assert.True(table.Checked);
 
-            item.Fields[0].FieldSources.Add(new FieldSource { SourceTable = table.Text, SourceField = "FItemID" });
             var refused = Ui.Drive(dialog => { }, () => table.Checked = false);
             Assert.Equal(new[] { "有字段正在映射这张表的某个字段，不能解除映射表！" }, refused);
             Assert.True(table.Checked);
             Assert.Single(item.SourceTables);
 
-            item.Fields[0].FieldSources.Clear();
+            foreach (Field field in item.Fields)
+                field.FieldSources.Clear();
             table.Checked = false;
             Assert.Empty(item.SourceTables);
             Assert.Empty(Get<System.Collections.ArrayList>("m_Label"));
+            table.Checked = true;
+            Assert.Equal(table.Text, item.SourceTables.Single().Name);
+            Assert.Equal("sm_map_src", item.SourceTables.Single().SourceDB);
+            Assert.Single(Get<System.Collections.ArrayList>("m_Label"));
+            Assert.Equal(4, ObjectTree.SelectedNode.ImageIndex);
         }
     
         /// <summary>Runs 工具 → SQL迁移 in a folder of its own; returns the log lines and the log workbook.</summary>

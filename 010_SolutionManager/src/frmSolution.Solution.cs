@@ -382,18 +382,29 @@ namespace SolutionManager
 			{
 				frmObjEdit objEdit = new frmObjEdit();
 				objEdit.m_bizObject = (BizObject)node.Tag;
+				DBInfo targetDB = (DBInfo)txtTargetDb.Tag;
+				if (targetDB != null)
+					objEdit.m_connString = targetDB.Connectionstring.ToString();
 				dialog = objEdit;
 			}
 			else
 				return;
 			Node edited = (Node)node.Tag;
 			string oldName = edited.Name;
+			BizObject bizObject = edited as BizObject;
+			string oldTargetTable = bizObject == null ? null : bizObject.TargetTable;
+			bool oldStatus = bizObject != null && bizObject.Status;
 			if (dialog.ShowDialog(this) == DialogResult.OK)
 			{
 				string newName = edited.Name;
 				edited.Name = oldName;
 				if (newName.Trim().ToUpper() != oldName.Trim().ToUpper() && IsRepeatName(objType, newName))
 				{
+					if (bizObject != null)
+					{
+						bizObject.TargetTable = oldTargetTable;
+						bizObject.Status = oldStatus;
+					}
 					MessageBox.Show(this, "存在同名的系统节点，修改节点失败！", "星河提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}

@@ -159,9 +159,10 @@ namespace SolutionManager
                     selectedDB = tableNode.Parent.Tag.ToString();
                     foreach (Kingdee.VALDEZA.Solution.Table tab in bizTemp.SourceTables)
                     {
-                        // A source table counts as mapped only if both its table name and its
-                        // database name match, ignoring case.
-                        if (tab.Name.ToLower().Equals(tableName.ToLower()) && tab.SourceDB.ToLower().Equals(selectedDB.ToLower()))
+                        // A source table counts as mapped if its table name matches and its
+                        // database is this one or, without SourceDB (as a compare adds it), the
+                        // connected source; ignoring case.
+                        if (tab.Name.ToLower().Equals(tableName.ToLower()) && (tab.SourceDB.Length == 0 || tab.SourceDB.ToLower().Equals(selectedDB.ToLower())))
                         {
                             // An unchecked node whose table is still mapped asks to be unmapped.
                             // This is refused if any field still takes data from it.
