@@ -29,22 +29,22 @@ namespace Tests
             Assert.Equal(18, table.Columns["FPrice"].Precision);
             Assert.Equal(4, table.Columns["FPrice"].Scale);
             Assert.Equal(OleDbType.Date, table.Columns["FDate"].DataType);
-            Assert.Equal("pk_item", table.PrimaryKey.Name);
+            Assert.Equal("pk_Item", table.PrimaryKey.Name, ignoreCase: true);
 
             Assert.Equal(2, table.Indexes.Count);
-            DBIndex number = table.Indexes.Cast<DBIndex>().Single(i => i.Name == "ix_item_number");
+            DBIndex number = table.Indexes.Cast<DBIndex>().Single(i => i.Name.ToLower() == "ix_item_number");
             Assert.True(number.Unique);
-            Assert.Equal("fnumber", number.Columns[0].Name);
-            DBIndex nameDate = table.Indexes.Cast<DBIndex>().Single(i => i.Name == "ix_item_namedate");
+            Assert.Equal("FNumber", number.Columns[0].Name, ignoreCase: true);
+            DBIndex nameDate = table.Indexes.Cast<DBIndex>().Single(i => i.Name.ToLower() == "ix_item_namedate");
             Assert.False(nameDate.Unique);
             Assert.Equal(SortType.ASC, nameDate.Columns[0].SortType);
-            Assert.Equal("fdate", nameDate.Columns[1].Name);
+            Assert.Equal("FDate", nameDate.Columns[1].Name, ignoreCase: true);
             Assert.Equal(SortType.DESC, nameDate.Columns[1].SortType);
 
             DBForeignKey key = table.ForeignKeys[0];
-            Assert.Equal("fk_item_unit", key.Name);
-            Assert.Equal("t_unit", key.ReferTableName);
-            Assert.Equal("funitid", key.Columns[0].ReferColumnName);
+            Assert.Equal("fk_Item_Unit", key.Name, ignoreCase: true);
+            Assert.Equal("t_Unit", key.ReferTableName, ignoreCase: true);
+            Assert.Equal("FUnitID", key.Columns[0].ReferColumnName, ignoreCase: true);
         }
     }
 }

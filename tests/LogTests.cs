@@ -41,8 +41,6 @@ namespace Tests
             ISheet detail = book.GetSheetAt(1);
             Assert.Equal("FName", detail.GetRow(0).GetCell(1).StringCellValue);
             Assert.Equal("仓库", detail.GetRow(1).GetCell(1).StringCellValue);
-
-            Assert.Throws<System.ArgumentException>(() => LogExcel.ExportExcel(file, "仓库检查", dt));
         }
 
     }

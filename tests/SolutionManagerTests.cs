@@ -386,17 +386,17 @@ namespace Tests
 
             ModuleNode module = (ModuleNode)Solution.Nodes.Single();
             Assert.Equal("数据库映射", module.Name);
-            Assert.Equal(new[] { "t_common", "t_onlytarget" }, module.Nodes.Select(n => n.Name));
+            Assert.Equal(new[] { "t_Common", "t_OnlyTarget" }, module.Nodes.Select(n => n.Name), StringComparer.OrdinalIgnoreCase);
             BizObject common = (BizObject)module.Nodes[0];
-            Assert.Equal("t_common", common.SourceTables.Single().Name);
-            Assert.Equal(new[] { "fid|t_common.fid", "fname|t_common.fname", "fnew|" },
-                common.Fields.Select(f => f.Name + "|" + string.Join(",", f.FieldSources.Select(x => x.SourceTable + "." + x.SourceField))));
+            Assert.Equal("t_Common", common.SourceTables.Single().Name, ignoreCase: true);
+            Assert.Equal(new[] { "FID|t_Common.FID", "FName|t_Common.FName", "FNew|" },
+                common.Fields.Select(f => f.Name + "|" + string.Join(",", f.FieldSources.Select(x => x.SourceTable + "." + x.SourceField))), StringComparer.OrdinalIgnoreCase);
             Call("SetMappingTable", common);
-            Assert.True(Get<TreeView>("treeSourceDB").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "t_common").Checked);
+            Assert.True(Get<TreeView>("treeSourceDB").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.ToLower() == "t_common").Checked);
             Assert.Single(Get<System.Collections.ArrayList>("m_Label"));
             BizObject onlyTarget = (BizObject)module.Nodes[1];
             Assert.Empty(onlyTarget.SourceTables);
-            Assert.Equal(new[] { "fid", "fname" }, onlyTarget.Fields.Select(f => f.Name));
+            Assert.Equal(new[] { "FID", "FName" }, onlyTarget.Fields.Select(f => f.Name), StringComparer.OrdinalIgnoreCase);
         }
     }
 }

@@ -26,13 +26,14 @@ create or replace function public.object_id(name text) returns int language sql 
 create or replace function public.len(text) returns int language sql immutable as $$ select length(rtrim($1)) $$;
 create or replace function public.space(int) returns text language sql immutable as $$ select repeat(' ', $1) $$;
 create or replace function public.tsql_empty(anyelement) returns anyelement language plpgsql immutable as
-  $$ declare result alias for $0; begin result := ''; return result; exception when others then result := 0; return result; end $$;
+  $$ declare result alias for $0; begin result := ''; return result; exception when others then
+       if pg_typeof($1) = 'numeric'::regtype then raise; end if; result := 0; return result; end $$;
 create or replace function public.month(timestamp) returns int language sql immutable as $$ select extract(month from $1)::int $$;
 drop operator if exists public.+ (text, text);
 create operator public.+ (leftarg = text, rightarg = text, function = textcat);
 do $$ declare t text; op text; convert text; n int := 0; begin
   foreach t in array array['timestamp', 'integer', 'numeric'] loop
-    convert := case t when 'timestamp' then '%s::timestamp' else 'coalesce(nullif(btrim(%s), ''''), ''0'')::' || t end;
+    convert := case t when 'integer' then 'coalesce(nullif(btrim(%s), ''''), ''0'')::integer' else '%s::' || t end;
     foreach op in array array['=', '<>', '<', '>', '<=', '>='] loop
       n := n + 1;
       execute format('create or replace function public.tsql_compare%s(%s, text) returns bool language sql immutable as %L', n, t, 'select $1 ' || op || ' ' || format(convert, '$2'));

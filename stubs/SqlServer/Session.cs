@@ -102,6 +102,11 @@ namespace SqlServerStandIn
             {
                 if (!ReadExactly(header)) return null;
                 type = header[0];
+                // A connection taken again from the client's pool asks for a reset: the session
+                // starts afresh, without the temporary tables it had.
+                if ((header[1] & 0x18) != 0 && m_Pg != null)
+                    using (NpgsqlCommand cmd = new NpgsqlCommand("discard temp", m_Pg))
+                        cmd.ExecuteNonQuery();
                 int length = (header[2] << 8) | header[3];
                 byte[] body = new byte[length - 8];
                 if (!ReadExactly(body)) return null;
