@@ -10,15 +10,15 @@ namespace SqlServerStandIn
     {
         public const string Setup = @"
 create extension if not exists citext;
+drop view if exists public.syscolumns, public.sysobjects;
+drop function if exists public.sp_tables, public.sp_columns, public.sp_pkeys, public.sp_fkeys;
 create or replace view public.sysobjects as
   select c.relname::citext as name, c.oid::int as id,
-         (case c.relkind when 'v' then 'V' else 'U' end)::citext as xtype,
-         (case c.relkind when 'v' then 'V' else 'U' end)::citext as type
+         (case c.relkind when 'v' then 'V' else 'U' end)::citext as xtype
   from pg_class c join pg_namespace n on n.oid = c.relnamespace
   where n.nspname = current_schema() and c.relkind in ('r', 'v', 'p');
 create or replace view public.syscolumns as
-  select a.attname::citext as name, a.attrelid::int as id, a.attnum::int as colid,
-         format_type(a.atttypid, a.atttypmod)::citext as type_name
+  select a.attname::citext as name, a.attrelid::int as id
   from pg_attribute a join sysobjects o on o.id = a.attrelid
   where a.attnum > 0 and not a.attisdropped;
 create or replace function public.object_id(name text) returns int language sql stable as
@@ -54,12 +54,12 @@ create or replace view public.systypes as
   select ss_type_name(oid)::citext as name, (case when typtype = 'd' then typbasetype else oid end)::int as xtype, oid::int as xusertype
   from pg_type where typtype in ('b', 'd');
 create or replace function public.sp_tables(table_name text default null, table_owner text default null, table_qualifier text default null, table_type text default null)
-  returns table(""TABLE_QUALIFIER"" text, ""TABLE_OWNER"" text, ""TABLE_NAME"" text, ""TABLE_TYPE"" text) language sql stable as
-  $$ select current_schema()::text, 'dbo', relname::text, case relkind when 'v' then 'VIEW' else 'TABLE' end from pg_class
+  returns table(""TABLE_OWNER"" text) language sql stable as
+  $$ select 'dbo'::text from pg_class
      where relnamespace = current_schema()::regnamespace and relkind in ('r', 'v', 'p') and relname ilike coalesce($1, '%') order by relname $$;
 create or replace function public.sp_columns(table_name text, table_owner text default null, table_qualifier text default null, column_name text default null)
-  returns table(""TABLE_NAME"" text, ""COLUMN_NAME"" text, ""TYPE_NAME"" text, ""PRECISION"" int, ""LENGTH"" int, ""SCALE"" int, ""NULLABLE"" int, ""COLUMN_DEF"" text) language sql stable as
-  $$ select c.relname::text, a.attname::text, ss_type_name(a.atttypid) || case when a.attidentity <> '' then ' identity' else '' end,
+  returns table(""COLUMN_NAME"" text, ""TYPE_NAME"" text, ""PRECISION"" int, ""LENGTH"" int, ""SCALE"" int, ""NULLABLE"" int, ""COLUMN_DEF"" text) language sql stable as
+  $$ select a.attname::text, ss_type_name(a.atttypid) || case when a.attidentity <> '' then ' identity' else '' end,
        case when t.typname in ('varchar', 'bpchar') and a.atttypmod > 0 then a.atttypmod - 4 when t.typname = 'numeric' and a.atttypmod > 0 then (a.atttypmod - 4) >> 16
             when t.typname = 'numeric' then 38 when t.typname = 'int4' then 10 when t.typname = 'int2' then 5 when t.typname = 'int8' then 19
             when t.typname = 'float8' then 15 when t.typname = 'float4' then 7 when t.typname in ('timestamp', 'date') then 23 when t.typname = 'bool' then 1 else 2147483647 end,
@@ -71,8 +71,8 @@ create or replace function public.sp_columns(table_name text, table_owner text d
      where c.relnamespace = current_schema()::regnamespace and lower(c.relname) = lower($1) and a.attnum > 0 and not a.attisdropped and a.attname ilike coalesce($4, '%')
      order by a.attnum $$;
 create or replace function public.sp_pkeys(table_name text, table_owner text default null, table_qualifier text default null)
-  returns table(""TABLE_NAME"" text, ""COLUMN_NAME"" text, ""KEY_SEQ"" int, ""PK_NAME"" text) language sql stable as
-  $$ select c.relname::text, a.attname::text, k.n::int, con.conname::text
+  returns table(""COLUMN_NAME"" text, ""PK_NAME"" text) language sql stable as
+  $$ select a.attname::text, con.conname::text
      from pg_constraint con join pg_class c on c.oid = con.conrelid cross join unnest(con.conkey) with ordinality as k(attnum, n)
      join pg_attribute a on a.attrelid = c.oid and a.attnum = k.attnum
      where con.contype = 'p' and c.relnamespace = current_schema()::regnamespace and lower(c.relname) = lower($1) order by k.n $$;
@@ -87,8 +87,8 @@ create or replace function public.sp_helpindex(objname text) returns table(index
      where c.relnamespace = current_schema()::regnamespace and lower(c.relname) = lower(regexp_replace($1, '^.*\.', '')) order by i.relname $$;
 create or replace function public.sp_fkeys(pktable_name text default null, pktable_owner text default null, pktable_qualifier text default null,
     fktable_name text default null, fktable_owner text default null, fktable_qualifier text default null)
-  returns table(""PKTABLE_NAME"" text, ""PKCOLUMN_NAME"" text, ""FKTABLE_NAME"" text, ""FKCOLUMN_NAME"" text, ""KEY_SEQ"" int, ""FK_NAME"" text) language sql stable as
-  $$ select p.relname::text, pa.attname::text, f.relname::text, fa.attname::text, k.n::int, con.conname::text
+  returns table(""PKTABLE_NAME"" text, ""PKCOLUMN_NAME"" text, ""FKCOLUMN_NAME"" text, ""FK_NAME"" text) language sql stable as
+  $$ select p.relname::text, pa.attname::text, fa.attname::text, con.conname::text
      from pg_constraint con join pg_class f on f.oid = con.conrelid join pg_class p on p.oid = con.confrelid
      cross join unnest(con.conkey, con.confkey) with ordinality as k(fk, pk, n)
      join pg_attribute fa on fa.attrelid = f.oid and fa.attnum = k.fk join pg_attribute pa on pa.attrelid = p.oid and pa.attnum = k.pk
@@ -99,11 +99,8 @@ create or replace function public.sp_fkeys(pktable_name text default null, pktab
         private static readonly Regex Strings = new Regex("('(?:[^']|'')*')");
         private static readonly Regex Brackets = new Regex(@"\[([^\]]*)\]");
         private static readonly Regex Simple = new Regex(@"^[A-Za-z_][A-Za-z0-9_#@$]*$");
-        private static readonly Regex IsNull = new Regex(@"\bisnull\s*\(", RegexOptions.IgnoreCase);
-        private static readonly Regex ThreePart = new Regex(@"\b(\w+)\s*\.\s*(?:dbo\s*)?\.\s*(\w+)", RegexOptions.IgnoreCase);
-        private static readonly Regex Owner = new Regex(@"(?<![\w.])dbo\s*\.\s*(?=\w)", RegexOptions.IgnoreCase);
 
-        /// <summary>Rewrites what lies outside string literals: [quoting], isnull, db..table, dbo.</summary>
+        /// <summary>Rewrites what lies outside string literals: [quoting].</summary>
         public static string Translate(string sql)
         {
             StringBuilder result = new StringBuilder();
@@ -114,12 +111,8 @@ create or replace function public.sp_fkeys(pktable_name text default null, pktab
                     result.Append(part);
                     continue;
                 }
-                string text = Brackets.Replace(part, m => Simple.IsMatch(m.Groups[1].Value)
-                    ? m.Groups[1].Value : "\"" + m.Groups[1].Value.ToLowerInvariant() + "\"");
-                text = IsNull.Replace(text, "coalesce(");
-                text = Owner.Replace(text, "");
-                text = ThreePart.Replace(text, m => m.Groups[1].Value + "." + m.Groups[2].Value);
-                result.Append(text);
+                result.Append(Brackets.Replace(part, m => Simple.IsMatch(m.Groups[1].Value)
+                    ? m.Groups[1].Value : "\"" + m.Groups[1].Value.ToLowerInvariant() + "\""));
             }
             return result.ToString();
         }
