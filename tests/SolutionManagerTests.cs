@@ -306,7 +306,7 @@ namespace Tests
             Environment.CurrentDirectory = folder;
             try
             {
-                Click("menuToolSql_Click");
+                Assert.Empty(Ui.Drive(dialog => { }, () => Click("menuToolSql_Click")));
             }
             finally
             {

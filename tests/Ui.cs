@@ -22,6 +22,7 @@ namespace Tests
             List<string> messages = new List<string>();
             Exception failure = null;
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Dictionary<Form, DateTime> answered = new Dictionary<Form, DateTime>();
             using (Timer timer = new Timer())
             {
                 timer.Interval = 50;
@@ -29,6 +30,14 @@ namespace Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
+                        DateTime at;
+                        if (form.Visible && answered.TryGetValue(form, out at) && DateTime.Now - at > TimeSpan.FromSeconds(30))
+                        {
+                            // A dialog that its answer left open would hold the call for ever.
+                            answered.Remove(form);
+                            failure = new TimeoutException(form.Text + " stayed open after its answer; messages: " + string.Join(" | ", messages));
+                            form.DialogResult = DialogResult.Cancel;
+                        }
                         if (!form.Visible || !seen.Add(form))
                             continue;
                         if (form.GetType().Name == "MessageBoxForm")
@@ -38,11 +47,14 @@ namespace Tests
                             form.BeginInvoke((Action)buttons[messageButton >= 0 ? messageButton : (int)Field(form, "msgbox_default") >> 8].PerformClick);
                         }
                         else
+                        {
+                            answered[form] = DateTime.Now;
                             form.BeginInvoke((Action)delegate
                             {
                                 try { answer(form); }
                                 catch (Exception e) { failure = e; form.Close(); }
                             });
+                        }
                     }
                 };
                 timer.Start();
