@@ -27,6 +27,12 @@ namespace Tests
             Assert.Equal(3, interpreter.Eval("Math.Max(qty, 3) - 1", context));
             Assert.Equal("big", interpreter.Eval("iif(qty > 3 && name != \"x\", \"big\", \"small\")", context));
             Assert.Equal(15, interpreter.Eval("sum(lines, \"Qty\", \"Qty > 2\")", context));
+            Assert.Equal(5, interpreter.Eval("sum(lines, \"Qty\", \"Qty > 2 && Qty < 10\")", context));
+            context["none"] = null;
+            Assert.Equal(false, interpreter.Eval("none != null && none.Length > 0", context));
+            context["start"] = new System.DateTime(2010, 3, 1);
+            context["day"] = System.TimeSpan.FromDays(1);
+            Assert.Equal(new System.DateTime(2010, 3, 2), interpreter.Eval("start + day", context));
 
             Hashtable compiled = new Hashtable();
             compiled["qty"] = 4;

@@ -448,6 +448,13 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
         internal object EvalBinaryOperatorExpression(CodeBinaryOperatorExpression expr, Hashtable context)
         {
             CodeBinaryOperatorType opt = expr.Operator;
+            if (opt == CodeBinaryOperatorType.BooleanAnd || opt == CodeBinaryOperatorType.BooleanOr)
+            {
+                bool leftBool = Convert.ToBoolean(Eval(expr.Left, context));
+                if (leftBool == (opt == CodeBinaryOperatorType.BooleanOr))
+                    return leftBool;
+                return Convert.ToBoolean(Eval(expr.Right, context));
+            }
             object rightValue = Eval(expr.Right, context);
             if (opt == CodeBinaryOperatorType.Assign)
             {
@@ -461,7 +468,7 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
                 #region convert types
 
 
-                if (leftValue is DateTime || rightValue is DateTime)
+                if ((leftValue is DateTime || rightValue is DateTime) && !(rightValue is TimeSpan))
                 {
                     leftValue = Convert.ToDateTime(leftValue);
                     rightValue = Convert.ToDateTime(rightValue);
@@ -543,10 +550,10 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
                         retValue = Comparer.Default.Compare(leftValue, rightValue) >= 0;
                         break;
                     case CodeBinaryOperatorType.IdentityEquality:
-                        retValue = (leftValue == rightValue);
+                        retValue = object.Equals(leftValue, rightValue);
                         break;
                     case CodeBinaryOperatorType.IdentityInequality:
-                        retValue = !(leftValue == rightValue);
+                        retValue = !object.Equals(leftValue, rightValue);
                         break;
                     case CodeBinaryOperatorType.LessThan:
                         retValue = Comparer.Default.Compare(leftValue, rightValue) < 0;
@@ -1199,6 +1206,7 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
 
                     Hashtable context = new Hashtable();
                     context.Add("item", item);
+                    AddMembers(context, item, exprString);
                     object condResult = ExecuteEngine.Eval(expr, context);
                     if ((bool)condResult)
                     {
@@ -1337,6 +1345,7 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
 
                     Hashtable context = new Hashtable();
                     context.Add("item", item);
+                    AddMembers(context, item, exprString);
                     object condResult = ExecuteEngine.Eval(expr, context);
                     if ((bool)condResult)
                     {
@@ -1479,6 +1488,7 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
 
                     Hashtable context = new Hashtable();
                     context.Add("item", item);
+                    AddMembers(context, item, exprString);
                     object condResult = ExecuteEngine.Eval(expr, context);
                     if ((bool)condResult)
                     {
@@ -1615,6 +1625,7 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
 
                     Hashtable context = new Hashtable();
                     context.Add("item", item);
+                    AddMembers(context, item, exprString);
                     object condResult = ExecuteEngine.Eval(expr, context);
                     if ((bool)condResult)
                     {
@@ -1671,6 +1682,7 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
                         {
                             Hashtable context = new Hashtable();
                             context.Add("item", item);
+                            AddMembers(context, item, exprString);
                             object condResult = ExecuteEngine.Eval(expr, context);
                             if ((bool)condResult)
                                 resultCount++;
@@ -1684,6 +1696,17 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
                 }
                 else
                     throw new Exception("TODO");
+            }
+
+            private static void AddMembers(Hashtable context, object item, string exprString)
+            {
+                Type type = item.GetType();
+                foreach (PropertyInfo p in type.GetProperties())
+                    if (p.GetIndexParameters().Length == 0 && !context.Contains(p.Name) && exprString.IndexOf(p.Name) >= 0)
+                        context[p.Name] = p.GetValue(item, null);
+                foreach (FieldInfo f in type.GetFields())
+                    if (!context.Contains(f.Name) && exprString.IndexOf(f.Name) >= 0)
+                        context[f.Name] = f.GetValue(item);
             }
 
             public static object IIF(object[] pramArray)
