@@ -26,7 +26,7 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
 
 					case TokenType.RealLiteral:
 						// Real literals become decimal, not double, so "1.5" yields 1.5m.
-						return decimal.Parse(Name);
+						return decimal.Parse(Name, System.Globalization.CultureInfo.InvariantCulture);
 
 					case TokenType.StringLiteral:
 						return Name;
