@@ -254,7 +254,11 @@ namespace Kingdee.BOS.SystemFramework
 		object IList.this[int index]
 		{
 			get { return m_InnerList[index]; }
-			set { m_InnerList[index] = value; }
+			set
+			{
+				List.RemoveAt(index);
+				List.Insert(index, value);
+			}
 		}
 		#endregion
 	}
