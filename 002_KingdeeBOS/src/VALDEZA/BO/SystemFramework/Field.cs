@@ -168,7 +168,7 @@ namespace Kingdee.BOS.VALDEZA.BO.SystemFramework
 						result = Convert.ToDateTime(defaultValue);
 						break;
 					case 		FieldDataType.String:
-						result = (string)result;
+						result = defaultValue;
 						break;
 					// Bytes and the object, ID and collection types have no default and return
 					// null.
