@@ -610,11 +610,10 @@ namespace Kingdee.BOS.SystemFramework
 					linkObject.ChildColumn = null;					
 					break;
 				case LinkType.ManyToMany:
-					// The intersect columns come from two different tables: the parent column from
-					// bo's table and the child column from the child object's table.
-					linkObject.IntersectParentColumn = bo.Table.Columns[(string)data["IntersectParentColumn"]];
-					linkObject.IntersectChildColumn = linkObject.ChildObject.Table.Columns[(string)data["IntersectChildColumn"]];
+					// Both intersect columns come from the intersect table.
 					linkObject.IntersectTable = GetTable((string)data["IntersectTable"]);
+					linkObject.IntersectParentColumn = linkObject.IntersectTable.Columns[(string)data["IntersectParentColumn"]];
+					linkObject.IntersectChildColumn = linkObject.IntersectTable.Columns[(string)data["IntersectChildColumn"]];
 					linkObject.ChildField = null;
 					linkObject.ParentField = null;
 					linkObject.ChildColumn = null;					
