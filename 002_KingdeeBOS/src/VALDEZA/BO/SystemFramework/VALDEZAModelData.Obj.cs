@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Configuration;
 using System.Diagnostics;
 using System.EnterpriseServices;
 using Kingdee.BOS.SystemFramework;
@@ -13,7 +14,7 @@ namespace Kingdee.BOS.VALDEZA.BO.SystemFramework
 	/// </summary>
 	public class VALDEZAModelData
 	{
-		private static string m_ConnectString = @"Provider=SQLOLEDB.1;Persist Security Info=False;User ID=designer;password=<password>;Initial Catalog=ocmmodel;Data Source=modelserver.example;";
+		private static string m_ConnectString = ConfigurationSettings.AppSettings["VALDEZAModelConnectString"];
 		private static DataSet m_ModelData = null;
 		private static DataPackage m_BusinessObjects = null;
 		private static DataPackage m_Tables = null;
