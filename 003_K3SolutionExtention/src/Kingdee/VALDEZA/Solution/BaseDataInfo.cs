@@ -1569,11 +1569,10 @@ namespace Kingdee.VALDEZA.Solution
                 string sqlText = "";
 
                 // The statement side uses the opposite sign: -opening - D before the start period
-                // + C before it. The direction test adds C - D for the whole period range, while
-                // the value adds D - C, so the two expressions differ. Keep them together when
-                // editing.
+                // + C before it. The direction test and the value both add D - C for the whole
+                // period range. Keep them together when editing.
                 sqlText = " select t1.FAcctName 科目代码名称,t2.FCyName 币别,sum(isnull(t6.FAmount,0)) 累计借方, sum(isnull(t5.FAmount,0)) 累计贷方,"
-                    + " case when -sum(isnull(fbegbal,0))-sum(isnull(t7.FAmount,0))+sum(isnull(t8.FAmount,0))+sum(isnull(t6.FAmount,0))-sum(isnull(t5.FAmount,0)) >0 then '借方' "
+                    + " case when -sum(isnull(fbegbal,0))-sum(isnull(t7.FAmount,0))+sum(isnull(t8.FAmount,0))+sum(isnull(t5.FAmount,0))-sum(isnull(t6.FAmount,0)) >0 then '借方' "
                     + " when -sum(isnull(fbegbal,0))-sum(isnull(t7.FAmount,0))+sum(isnull(t8.FAmount,0))+sum(isnull(t5.FAmount,0))-sum(isnull(t6.FAmount,0)) <0 then '贷方'else '平' end 方向, "
                     + " abs(-sum(isnull(fbegbal,0))-sum(isnull(t7.FAmount,0))+sum(isnull(t8.FAmount,0))+sum(isnull(t5.FAmount,0))-sum(isnull(t6.FAmount,0)) )余额 "
                     + " ,sum(isnull(t6.FAmount,0)) '企业未达账-加:银收企未收',sum(isnull(t5.FAmount,0)) '企业未达账-减:银付企未付' "
