@@ -108,7 +108,7 @@ public static class KisDB
             strSql = "IF NOT EXISTS(SELECT 1 FROM sysobjects t1 INNER JOIN syscolumns t2 ON t1.id = t2.id WHERE (t1.name = 'KIS_" + quotedName + "') AND (t2.name = 'FK3InterID'))";
             // Adds FK3InterID with default 0 only if the copied table does not already have that
             // column.
-            strSql = strSql + "ALTER TABLE [KIS_" + bracketName + "] ADD FK3InterID INT default(0)";
+            strSql = strSql + "ALTER TABLE [KIS_" + bracketName + "] ADD FK3InterID INT default(0) WITH VALUES";
             OperateData.ExecuteSqlScript(dstdb, strSql);
             return "";
         }
