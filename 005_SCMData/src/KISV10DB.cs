@@ -39,7 +39,7 @@ using System.Data;
                     script = script + " reconfigure WITH OVERRIDE " + Environment.NewLine;
                     script = script + " exec sp_configure 'Ad Hoc Distributed Queries',1  " + Environment.NewLine;
                     script = script + " reconfigure WITH OVERRIDE " + Environment.NewLine;
-                    OperateData.ExecuteSqlScript(srcdb, script);
+                    OperateData.ExecuteSqlScript(dstdb, script);
                 }
                 myConnection.ConnectionString = srcdb;
                 if (myConnection.State == ConnectionState.Closed)
@@ -75,7 +75,7 @@ using System.Data;
                     script = script + " reconfigure WITH OVERRIDE  " + Environment.NewLine;
                     script = script + " exec sp_configure 'show advanced options',0  " + Environment.NewLine;
                     script = script + " reconfigure WITH OVERRIDE " + Environment.NewLine;
-                    OperateData.ExecuteSqlScript(srcdb, script);
+                    OperateData.ExecuteSqlScript(dstdb, script);
                 }
                 //错误信息写入日志文件
                 #region
@@ -170,9 +170,10 @@ using System.Data;
                 if (tInt > 0)
                 {
                     sInt = dstdb.IndexOf(";", tInt + 1);
+                    if (sInt < 0) sInt = dstdb.Length;
                     dstDBName = dstdb.Substring(tInt + 16, sInt - tInt - 16);
                 }
-                // The catalog is parsed as in ModifyLogSize, and true is returned on every path.
+                // The catalog runs to the end when no semicolon follows, and true is returned on every path.
                 if (dstDBName != "")
                 {
                     // TRUNCATEONLY releases only the free space at the end of the files and moves
@@ -216,6 +217,7 @@ using System.Data;
                 if (tInt > 0)
                 {
                     sInt = srcdb.IndexOf(";", tInt + 1);
+                    if (sInt < 0) sInt = srcdb.Length;
                     // dstDBName here receives the source catalog name, which goes into the FROM
                     // clause.
                     dstDBName = srcdb.Substring(tInt + 16, sInt - tInt - 16);
@@ -243,7 +245,7 @@ using System.Data;
                 OperateData.ExecuteSqlScript(dstdb, tempSQL);
                 //增加一列FK3InterID
                 tempSQL = "IF NOT EXISTS(SELECT 1 FROM sysobjects t1 INNER JOIN syscolumns t2 ON t1.id = t2.id WHERE (t1.name = 'KIS_" + literalName + "') AND (t2.name = 'FK3InterID'))";
-                tempSQL = tempSQL + "ALTER TABLE [KIS_" + quotedName + "] ADD FK3InterID INT default(0)";
+                tempSQL = tempSQL + "ALTER TABLE [KIS_" + quotedName + "] ADD FK3InterID INT default(0) WITH VALUES";
                 OperateData.ExecuteSqlScript(dstdb, tempSQL);
                 return "";
             }
