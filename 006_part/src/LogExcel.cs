@@ -30,10 +30,10 @@ using System.Text;
 		{
 			Application xlApp=new Excel.Application();
 			xlApp.Visible=false;
+			Excel.Workbook wkBook = null;
 
 			try
 			{
-				Excel.Workbook wkBook;
 				//打开或创建Excel文件
 				if (File.Exists(filename))
 				{
@@ -83,10 +83,15 @@ using System.Text;
 				wkBook.Save();
 				// Close(false) discards nothing, because Save has just written the workbook.
 				wkBook.Close(false, Missing.Value, Missing.Value);
+				wkBook = null;
 				#endregion
 			}
 			catch(Exception er)
 			{
+				if (wkBook != null)
+				{
+					wkBook.Close(false, Missing.Value, Missing.Value);
+				}
 				throw er;
 			}
 			finally
