@@ -46,6 +46,7 @@ namespace DorlaTia
 			m_KDDataTypeMap.Add(OleDbType.Decimal,KDDataType.Real);
 			m_KDDataTypeMap.Add(OleDbType.Date,KDDataType.DateTime);
 			m_KDDataTypeMap.Add(OleDbType.DBDate,KDDataType.DateTime);
+			m_KDDataTypeMap.Add(OleDbType.DBTimeStamp,KDDataType.DateTime);
 			// Guid columns are treated as VarChar, so they come back as OleDbType.VarChar.
 			m_KDDataTypeMap.Add(OleDbType.Guid,KDDataType.VarChar);
 			
