@@ -783,7 +783,7 @@ namespace DataAccessModel.SqlTranslator
 							{
 								case 298:
 									Stack stackx = new Stack();
-									while(OracleTranSql.Peek().ToString()!="IndLOG10_LP_val_exp_RP_num_pri")stackx.Push(OracleTranSql.Pop());
+									while(OracleTranSql.Peek().ToString()!="LOG10")stackx.Push(OracleTranSql.Pop());
 									OracleTranSql.Pop();
 									OracleTranSql.Push("LOG");
 									OracleTranSql.Push(stackx.Pop());
@@ -1032,7 +1032,7 @@ namespace DataAccessModel.SqlTranslator
 									object odt24 = OracleTranSql.Pop();
 									OracleTranSql.Push("TO_DATE(");
 									OracleTranSql.Push(odt24);
-									OracleTranSql.Push(", 'HH:MI:SS')");
+									OracleTranSql.Push(", 'HH24:MI:SS')");
 									OracleTranSql.Push(odt25);
 									break;
 								case 375:
@@ -1040,7 +1040,7 @@ namespace DataAccessModel.SqlTranslator
 									object odt27 = OracleTranSql.Pop();
 									OracleTranSql.Push("TO_DATE(");
 									OracleTranSql.Push(odt27);
-									OracleTranSql.Push(", 'YYYY-MM-DD HH:MI:SS')");
+									OracleTranSql.Push(", 'YYYY-MM-DD HH24:MI:SS')");
 									OracleTranSql.Push(odt26);
 									break;
 								case 377:
@@ -1324,15 +1324,17 @@ namespace DataAccessModel.SqlTranslator
 									OracleTranSql.Push(oBReal);
 									break;
 								case 97:
-									// Everything down to VARBINARY is dropped, lookahead included,
-									// and LONG RAW is pushed. The lookahead is not pushed back in
-									// this case.
+									// Everything down to VARBINARY is dropped, and LONG RAW is
+									// pushed. The lookahead is set aside first and pushed back
+									// after it.
+									object oVarBinLen = OracleTranSql.Pop();
 									while(OracleTranSql.Peek().ToString() != "VARBINARY")
 									{
 										OracleTranSql.Pop();
 									}
 									OracleTranSql.Pop();
 									OracleTranSql.Push("LONG RAW");
+									OracleTranSql.Push(oVarBinLen);
 									break;
 								case 99:
 									// Any length after BLOB is dropped, and the type name is kept
@@ -1777,11 +1779,13 @@ namespace DataAccessModel.SqlTranslator
 									break;
 								case 95:
 									Stack s2343 = new Stack();
+									object o2343 = DB2TranSql.Pop();
 									while(DB2TranSql.Peek().ToString() != "BINARY") s2343.Push(DB2TranSql.Pop());
 									DB2TranSql.Pop();
 									DB2TranSql.Push("CHAR");
 									while(s2343.Count>0) DB2TranSql.Push(s2343.Pop());
 									DB2TranSql.Push("FOR BIT DATA");
+									DB2TranSql.Push(o2343);
 									break;
 								case 96:
 									object o2344 = DB2TranSql.Pop();
@@ -1791,11 +1795,13 @@ namespace DataAccessModel.SqlTranslator
 									break;
 								case 97:
 									Stack s2345 = new Stack();
+									object o2345 = DB2TranSql.Pop();
 									while(DB2TranSql.Peek().ToString() != "VARBINARY") s2345.Push(DB2TranSql.Pop());
 									DB2TranSql.Pop();
 									DB2TranSql.Push("VARCHAR");
 									while(s2345.Count>0) DB2TranSql.Push(s2345.Pop());
 									DB2TranSql.Push("FOR BIT DATA");
+									DB2TranSql.Push(o2345);
 									break;
 								case 98:
                                     object ocl1 = DB2TranSql.Pop();
@@ -1966,13 +1972,13 @@ namespace DataAccessModel.SqlTranslator
 								case 77:
 								case 83:
 								case 84:
-									object obj444 = OracleTranSql.Pop();
+									object obj444 = DB2TranSql.Pop();
 									Stack stackkey = new Stack();
-									while(OracleTranSql.Peek().ToString()!="KEY")stackkey.Push(OracleTranSql.Pop());
-									OracleTranSql.Pop();
-									OracleTranSql.Pop();
-									while(stackkey.Count>0) OracleTranSql.Push(stackkey.Pop());
-									OracleTranSql.Push(obj444);
+									while(DB2TranSql.Peek().ToString()!="KEY")stackkey.Push(DB2TranSql.Pop());
+									DB2TranSql.Pop();
+									DB2TranSql.Pop();
+									while(stackkey.Count>0) DB2TranSql.Push(stackkey.Pop());
+									DB2TranSql.Push(obj444);
 									break;
 							}
 							switch(j)

@@ -1204,7 +1204,7 @@ namespace DataAccessModel.SqlTranslator
 									object oDV = OracleTranSql.Pop();
 									OracleTranSql.Push("TO_DATE(");
 									OracleTranSql.Push(oDV);
-									OracleTranSql.Push(", 'HH:MI:SS')");
+									OracleTranSql.Push(", 'HH24:MI:SS')");
 									OracleTranSql.Push(oDM);
 									break;
 								}
@@ -1214,7 +1214,7 @@ namespace DataAccessModel.SqlTranslator
 									object oDV = OracleTranSql.Pop();
 									OracleTranSql.Push("TO_DATE(");
 									OracleTranSql.Push(oDV);
-									OracleTranSql.Push(", 'YYYY-MM-DD HH:MI:SS')");
+									OracleTranSql.Push(", 'YYYY-MM-DD HH24:MI:SS')");
 									OracleTranSql.Push(oDM);
 									break;
 								}

@@ -538,11 +538,11 @@ case 265:
  break;
 case 266:
   {Object obj0=OracleTranSql.Pop();Object obj1=OracleTranSql.Pop();
-  OracleTranSql.Push("TO_DATE(");OracleTranSql.Push(obj1);OracleTranSql.Push(", 'HH:MI:SS')");OracleTranSql.Push(obj0);}
+  OracleTranSql.Push("TO_DATE(");OracleTranSql.Push(obj1);OracleTranSql.Push(", 'HH24:MI:SS')");OracleTranSql.Push(obj0);}
  break;
 case 267:
   {Object obj0=OracleTranSql.Pop();Object obj1=OracleTranSql.Pop();
-  OracleTranSql.Push("TO_DATE(");OracleTranSql.Push(obj1);OracleTranSql.Push(", 'YYYY-MM-DD HH:MI:SS')");OracleTranSql.Push(obj0);}
+  OracleTranSql.Push("TO_DATE(");OracleTranSql.Push(obj1);OracleTranSql.Push(", 'YYYY-MM-DD HH24:MI:SS')");OracleTranSql.Push(obj0);}
  break;
 case 269:
   {Object obj_df=OracleTranSql.Pop();OracleTranSql.Pop();OracleTranSql.Pop();OracleTranSql.Pop();
