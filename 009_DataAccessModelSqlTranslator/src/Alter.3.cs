@@ -141,7 +141,7 @@ namespace DataAccessModel.SqlTranslator
                 this.TranSybaseSql = this.ParseSybaseResult;
                 this.SybaseTranSql.Clear();
             }
-            else if (this.ParseFlag)	//能转换
+            else if (!this.ParseFlag)	//不能转换
             {
                 this.TranSybaseSql = this.ParseResult;
                 this.SybaseTranSql.Clear();
@@ -149,8 +149,8 @@ namespace DataAccessModel.SqlTranslator
             else
             {
                 string tempStr = "";
-                // The symbols are read from the DB2 list, not the Sybase one.
-                object[] objAr = this.DB2TranSql.ToArray();
+                // The symbols are read from the Sybase list.
+                object[] objAr = this.SybaseTranSql.ToArray();
                 for (int i = objAr.Length - 1; i > 0; i--)
                     tempStr += objAr[i].ToString() + " ";
                 this.TranSybaseSql = tempStr;
