@@ -2065,9 +2065,9 @@ namespace DataAccessModel.SqlTranslator
 								case 39:
 								{
 									Stack sm=new Stack();
-                                        // BINARY(n) becomes CHAR(n) FOR BIT DATA. The suffix is
-                                        // pushed above the lookahead token, because this case does
-                                        // not hold the lookahead aside.
+                                        // BINARY(n) becomes CHAR(n) FOR BIT DATA, with the
+                                        // lookahead kept on top.
+									object oBI=DB2TranSql.Pop();
                                         while (DB2TranSql.Peek().ToString() != "BINARY")
                                             sm.Push(DB2TranSql.Pop());
 									DB2TranSql.Pop();
@@ -2075,6 +2075,7 @@ namespace DataAccessModel.SqlTranslator
 									while(sm.Count>0)
 										DB2TranSql.Push(sm.Pop());
 									DB2TranSql.Push("FOR BIT DATA");
+									DB2TranSql.Push(oBI);
 									break;
 								}
 								case 40:
