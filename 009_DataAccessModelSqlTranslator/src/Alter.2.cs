@@ -205,7 +205,7 @@ namespace DataAccessModel.SqlTranslator
 								case "DAYNAME":
 								case "MONTHNAME":
 									OracleTranSql.Pop();
-									// The reduction adds only one closing part, the ",'MON')" or
+									// The reduction adds only one closing part, the ",'MONTH')" or
 									// ",'DAY')" mask, because no TO_NUMBER wrapper is opened.
 									OracleTranSql.Push("TO_CHAR");
 									break;
@@ -1143,7 +1143,7 @@ namespace DataAccessModel.SqlTranslator
 								case 369:
 									object odnam = OracleTranSql.Pop();
 									OracleTranSql.Pop();
-									OracleTranSql.Push(",'MON')");
+									OracleTranSql.Push(",'MONTH')");
 									OracleTranSql.Push(odnam);
 									break;
 								case 370:

@@ -1339,7 +1339,7 @@ namespace DataAccessModel.SqlTranslator
 									// were shifted, so only one closing bracket is written here.
 									object oDM = OracleTranSql.Pop();
 									OracleTranSql.Pop();
-									OracleTranSql.Push(",'MON')");
+									OracleTranSql.Push(",'MONTH')");
 									OracleTranSql.Push(oDM);
 									break;
 								}

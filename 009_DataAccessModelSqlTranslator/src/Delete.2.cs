@@ -607,7 +607,7 @@ case 261:
   {Object obj0=OracleTranSql.Pop();OracleTranSql.Pop();
   // Only one ")" is needed here, because DAYNAME and MONTHNAME were renamed to a single TO_CHAR
   // call.
-  OracleTranSql.Push(",'MON')");OracleTranSql.Push(obj0);
+  OracleTranSql.Push(",'MONTH')");OracleTranSql.Push(obj0);
 }//case
  break;
 case 262:

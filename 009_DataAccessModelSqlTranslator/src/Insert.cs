@@ -1227,7 +1227,7 @@ namespace DataAccessModel.SqlTranslator
 								{
 									Object pop=OracleTranSql.Pop();
 									OracleTranSql.Pop();
-									OracleTranSql.Push(",'MON')");
+									OracleTranSql.Push(",'MONTH')");
 									OracleTranSql.Push(pop);
 								}
 									break;

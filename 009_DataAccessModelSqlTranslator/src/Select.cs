@@ -1277,7 +1277,7 @@ namespace DataAccessModel.SqlTranslator   {
                                     // rename opened just TO_CHAR.
                                     object monthname = OracleTranSql.Pop();
                                     OracleTranSql.Pop();
-                                    OracleTranSql.Push(",'MON')");
+                                    OracleTranSql.Push(",'MONTH')");
                                     OracleTranSql.Push(monthname);
                                     break;
                                 case 258:

@@ -1369,7 +1369,7 @@ namespace DataAccessModel.SqlTranslator
                                 object obj = OracleTranSql.Pop();
                                 //clear the pop
                                 OracleTranSql.Pop();
-                                OracleTranSql.Push(",'MON')");
+                                OracleTranSql.Push(",'MONTH')");
                                 OracleTranSql.Push(obj);
                                 break;
                             }
