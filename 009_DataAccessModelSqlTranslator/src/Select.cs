@@ -901,10 +901,9 @@ namespace DataAccessModel.SqlTranslator   {
                                 case 186:
                                     {
                                         Stack st = new Stack();
-                                        // Searches for the literal text
-                                        // "IndLOG10_LP_val_exp_RP_num_pri" in the output. If that
+                                        // Searches for the LOG10 name in the output. If that
                                         // text is absent, Peek throws when the stack runs empty.
-                                        while (OracleTranSql.Peek().ToString() != "IndLOG10_LP_val_exp_RP_num_pri")
+                                        while (OracleTranSql.Peek().ToString() != "LOG10")
                                             st.Push(OracleTranSql.Pop());
                                         OracleTranSql.Pop();
 
@@ -1117,6 +1116,7 @@ namespace DataAccessModel.SqlTranslator   {
                                     for (int w = words.Length - 1; w >= 0; w--)
                                         OracleTranSql.Push(words[w]);
                                     englishword.Clear();
+                                    mark_englishword = false;
                                     break;
 
                                 case 252:
@@ -1520,16 +1520,16 @@ namespace DataAccessModel.SqlTranslator   {
 
                             // Production 1 is the whole statement. With a pending limit, the query
                             // is wrapped as SELECT * FROM ( ... ) WHERE ROWNUM <= n. This unwinds
-                            // to the nearest SELECT, so the innermost (last) SELECT gets the
-                            // wrapper.
+                            // to the first SELECT, so the outer query gets the wrapper.
                             if (reduce == 1 && TOP_PERCENT_WITH_TIES.Count > 0)
                             {
                                 object top = TOP_PERCENT_WITH_TIES.Pop();
                                 Stack st1 = new Stack();
                                 string BackSqlStr = ") WHERE ROWNUM <= " + top.ToString();
-                                while (OracleTranSql.Peek().ToString() != "SELECT")
+                                while (OracleTranSql.Count > 0)
                                     st1.Push(OracleTranSql.Pop());
-                                st1.Push(OracleTranSql.Pop());
+                                while (st1.Peek().ToString() != "SELECT")
+                                    OracleTranSql.Push(st1.Pop());
                                 OracleTranSql.Push("SELECT * FROM ( ");
 
                                 while (st1.Count > 0)
