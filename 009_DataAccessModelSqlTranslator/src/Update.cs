@@ -943,7 +943,7 @@ namespace DataAccessModel.SqlTranslator
                             case 199:
                             {
                                 Stack TempLog = new Stack();
-                                while ( (string)OracleTranSql.Peek() != "IndLOG10_LP_val_exp_RP_num_pri") TempLog.Push(OracleTranSql.Pop());
+                                while ( (string)OracleTranSql.Peek() != "LOG10") TempLog.Push(OracleTranSql.Pop());
                                 OracleTranSql.Pop();
                                 OracleTranSql.Push("LOG");
                                 // For LOG10(x), LOG is pushed, then the paren that was collected
