@@ -202,8 +202,15 @@ namespace Tests
         {
             AddNode("总账");
             ObjectTree.SelectedNode = ObjectTree.Nodes[0].Nodes[0];
+            Ui.Drive(dialog =>
+            {
+                Ui.Find<TextBox>(dialog, "txtName").Text = "凭证";
+                Ui.Find<ComboBox>(dialog, "cboTargetTable").Text = "t_Voucher";
+                Ui.Find<Button>(dialog, "btnOK").PerformClick();
+            }, () => Click("menuNewObj_Click"));
             Solution.Database.Add(new DBInfo { Name = "sm_dst", Desc = "DestinationDB", Connectionstring = Db.Connection("sm_dst") });
             Get<TextBox>("txtTargetDb").Tag = Solution.Database[0];
+            ObjectTree.SelectedNode = ObjectTree.Nodes[0].Nodes[0];
             Exception failure = null;
             Ui.Drive(dialog =>
             {
@@ -213,7 +220,7 @@ namespace Tests
             }, () => failure = Record.Exception(() => Click("menuNewObj_Click")));
 
             Assert.IsType<NotSupportedException>(failure);
-            BizObject added = (BizObject)((ModuleNode)Solution.Nodes[0]).Nodes.Single();
+            BizObject added = (BizObject)((ModuleNode)Solution.Nodes[0]).Nodes[1];
             Assert.Equal("t_Account", added.TargetTable);
         }
 

@@ -373,10 +373,12 @@ namespace SolutionManager
 
 					OleDbDataReader reader=null;
 					Kingdee.VALDEZA.Solution.Field fTemp=null;
+					if(targetDB!=null)
+					{
 					string connectionStr = targetDB.Connectionstring.ToString();
 					// sp_columns lists the target table's columns. Single quotes in the name are
-					// doubled so they stay inside the N'' literal. targetDB is used here without a
-					// null check, although it was checked above.
+					// doubled so they stay inside the N'' literal. The columns are read only when
+					// a target database is attached.
 					reader = Kingdee.VALDEZA.Solution.OperateData.GetSqlReader(connectionStr, "sp_columns N'" + Convert.ToString(newBizObject.TargetTable).Replace("'", "''") + "'");
                     while (reader.Read())
                     {
@@ -387,6 +389,7 @@ namespace SolutionManager
                         fTemp.Nullable = (Convert.ToInt32(reader["NULLABLE"]) == 1 ? true : false);
                         newBizObject.Fields.Add(fTemp);
                     }
+					}
 					
 					_modifySolution=true;
 					frmObjAdd.Close();
@@ -702,10 +705,9 @@ namespace SolutionManager
                     string srcTableName = srcTableList[0].ToString();
                     string destTableName = dstTableList[0].ToString();
                     // String.Compare returns a sign, not strictly -1/0/1, and is
-                    // culture-sensitive; only results of exactly -1, 0 or 1 reach a case, so any
-                    // other value leaves both lists untouched and the loop repeats on the same
-                    // pair.
-                    switch (String.Compare(srcTableName, destTableName))
+                    // culture-sensitive; the result is reduced to its sign so that every
+                    // comparison reaches a case.
+                    switch (Math.Sign(String.Compare(srcTableName, destTableName)))
                     {
                         // A source table whose name sorts before the current target name has no
                         // match in the target, so it is dropped without creating any node.
