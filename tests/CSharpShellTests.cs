@@ -13,7 +13,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job25_EvaluatesExpressionsWithVariables_InterpretedAndCompiled()
+        public void EvaluatesExpressionsWithVariables_InterpretedAndCompiled()
         {
             Interpreter interpreter = new Interpreter();
             Hashtable context = new Hashtable();

@@ -8,7 +8,7 @@ namespace Tests
     public class DataAccessTests
     {
         [Fact]
-        public void Job27_DorlaTiaReadsColumnsKeysIndexesAndForeignKeys()
+        public void DorlaTiaReadsColumnsKeysIndexesAndForeignKeys()
         {
             Db.Run("dataaccess", "drop table if exists t_Item", "drop table if exists t_Unit",
                 "create table t_Unit (FUnitID int primary key)",

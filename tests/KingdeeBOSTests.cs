@@ -26,7 +26,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job26_DataPackageCollectionTracksAddedModifiedDeleted()
+        public void DataPackageCollectionTracksAddedModifiedDeleted()
         {
             DataPackageCollection packages = new DataPackageCollection(MakeTable());
             packages.AcceptChange();
@@ -44,7 +44,7 @@ namespace Tests
         }
     
         [Fact]
-        public void Job26_TypedObjectFromPackage_AndErrorTextsFromResources()
+        public void TypedObjectFromPackage_AndErrorTextsFromResources()
         {
             DataPackage package = new DataPackageCollection(MakeTable())[0];
             Item item = (Item)Convert.ChangeType(package, typeof(Item));
@@ -59,7 +59,7 @@ namespace Tests
         }
     
         [Fact]
-        public void Job26_FilterDescribesQuery()
+        public void FilterDescribesQuery()
         {
             Filter filter = new Filter("FQty", 10, CompareType.GatherThanOrEqual);
             Assert.Equal(">=", filter.CompareExpression);

@@ -11,9 +11,9 @@ namespace Tests
     public class LogTests
     {
         [Fact]
-        public void Job24_DetailSheetThenSummarySheetWithLink()
+        public void DetailSheetThenSummarySheetWithLink()
         {
-            string file = Path.Combine(Path.GetTempPath(), "job24.xls");
+            string file = Path.Combine(Path.GetTempPath(), "log.xls");
             File.Delete(file);
             DataTable dt = new DataTable();
             dt.Columns.Add("FNumber");

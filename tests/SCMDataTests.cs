@@ -24,7 +24,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job13_RepairChecksTheDatabaseFiles()
+        public void RepairChecksTheDatabaseFiles()
         {
             string data = Path.GetTempFileName(), system = Path.GetTempFileName();
             LogInfo repaired = (LogInfo)Assert.Single(KISDB.RepairDB("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + data + ";Jet OLEDB:System database=" + system));
@@ -36,7 +36,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job15_VirtualStockBillsAreWarnedAndTheRunGoesOn()
+        public void VirtualStockBillsAreWarnedAndTheRunGoesOn()
         {
             Db.Run("scm_src", "drop table if exists ICStockBill", "drop table if exists ICStockBillEntry", "drop table if exists t_Stock",
                 "create table ICStockBill (FInterID int, FTranType int)", "create table ICStockBillEntry (FInterID int, FDCStockID int)",
@@ -57,7 +57,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job19_CurrencyDialogShortensLongCodes()
+        public void CurrencyDialogShortensLongCodes()
         {
             Db.Run("scm_src", "drop table if exists t_Currency", "create table t_Currency (FCurrencyID int, FNumber varchar(10), FName varchar(20))",
                 "insert into t_Currency values (1, 'RMB', '人民币'), (2, 'USDX', '美元')");
@@ -80,7 +80,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job19_CodeLongerThanThreeIsRefusedAndLeavingStopsTheRun()
+        public void CodeLongerThanThreeIsRefusedAndLeavingStopsTheRun()
         {
             Db.Run("scm_src", "drop table if exists t_Currency", "create table t_Currency (FCurrencyID int, FNumber varchar(10), FName varchar(20))",
                 "insert into t_Currency values (2, 'USDX', '美元')");
@@ -98,7 +98,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job21_VersionOfTheSourceLedger()
+        public void VersionOfTheSourceLedger()
         {
             Db.Run("scm_src", "drop table if exists t_SystemProfile", "create table t_SystemProfile (FCategory varchar(20), FKey varchar(20), FValue varchar(20))",
                 "insert into t_SystemProfile values ('base', 'ServicePack', '3.0.03 build')");
@@ -109,7 +109,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job23_BaseFaPaAndRpChecksReportWhatTheyFind()
+        public void BaseFaPaAndRpChecksReportWhatTheyFind()
         {
             Db.Run("scm_src", "drop table if exists t_Currency", "drop table if exists t_FACard", "drop table if exists ICPiecewage", "drop table if exists ICHourlywage",
                 "drop table if exists t_SystemProfile", "drop table if exists t_PeriodDate", "drop table if exists t_RP_RBill", "drop table if exists t_RP_PBill",
@@ -130,7 +130,7 @@ namespace Tests
             Assert.Contains("共发现币别代码超过3位长度的数据：1条", currency.Description);
             Assert.Contains("USDX", currency.Description);
 
-            string file = Path.Combine(Path.GetTempPath(), "job23.xls");
+            string file = Path.Combine(Path.GetTempPath(), "scm-checks.xls");
             File.Delete(file);
             Assert.Equal(LogType.Warning, Run("FAData", "CheckFaDate", Src, Dst, file).Type);
             Assert.Equal(OnFailStauts.Stop, Run("FAData", "CheckFaDate", Db.Connection("scm_empty"), Dst, "").FailStatus);

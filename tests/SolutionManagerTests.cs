@@ -97,7 +97,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job1_StartsWithANewEmptySolution()
+        public void StartsWithANewEmptySolution()
         {
             TreeNode root = ObjectTree.Nodes.Cast<TreeNode>().Single();
             Assert.Equal("新方案", root.Text);
@@ -107,7 +107,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job4_AddsFolderAndModule_RefusesADuplicateName()
+        public void AddsFolderAndModule_RefusesADuplicateName()
         {
             Assert.Empty(AddNode("基础资料"));
             AddNode("归档", folder: true);
@@ -121,7 +121,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job5And7_AddsAnActionToAModule_RenamesInPlace_EditsItsProperties()
+        public void AddsAnActionToAModule_RenamesInPlace_EditsItsProperties()
         {
             AddNode("总账");
             AddNode("供应链");
@@ -181,9 +181,9 @@ namespace Tests
         }
 
         [Fact]
-        public void Job2_SavesOpensAndAsksToSaveOnClose()
+        public void SavesOpensAndAsksToSaveOnClose()
         {
-            string file = Path.Combine(Path.GetTempPath(), "job2.sln");
+            string file = Path.Combine(Path.GetTempPath(), "solution.sln");
             File.Delete(file);
             AddNode("总账");
             Set("_fileName", file);
@@ -198,7 +198,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job6_AddsABusinessObject_ItsColumnsNeedOleDb()
+        public void AddsABusinessObject_ItsColumnsNeedOleDb()
         {
             AddNode("总账");
             ObjectTree.SelectedNode = ObjectTree.Nodes[0].Nodes[0];
@@ -225,7 +225,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job11_ModeTargetNameRefreshLogPaneAndVariables()
+        public void ModeTargetNameRefreshLogPaneAndVariables()
         {
             Get<RadioButton>("radUp").Checked = true;
             Assert.Equal(UpGradeMode.UpGradeByORM, Solution.Mode);
@@ -260,7 +260,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job3_ConnectsBothDatabasesAndListsTheSourceTables()
+        public void ConnectsBothDatabasesAndListsTheSourceTables()
         {
             Db.Run("sm_src", "drop table if exists t_Item", "drop table if exists t_Unit", "create table t_Item (FItemID int)", "create table t_Unit (FUnitID int)");
             Connect("sm_src", "sm_dst");
@@ -276,7 +276,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job8_CheckingATableMapsIt_UnmappingATableInUseIsRefused()
+        public void CheckingATableMapsIt_UnmappingATableInUseIsRefused()
         {
             Db.Run("sm_map_src", "drop table if exists t_Item", "create table t_Item (FItemID int, FName varchar(20))");
             Db.Run("sm_map_dst", "drop table if exists t_Item", "create table t_Item (FItemID int, FName varchar(20), FNew int)");
@@ -324,7 +324,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job10_MigratesBySql_ActionsLogAndObjectsCopyRows()
+        public void MigratesBySql_ActionsLogAndObjectsCopyRows()
         {
             Db.Run("sm_run_src", "drop table if exists t_Item", "create table t_Item (FItemID int, FName varchar(20))", "insert into t_Item values (1, '钢材'), (2, '螺丝')");
             Db.Run("sm_run_dst", "drop table if exists t_ICItem", "create table t_ICItem (FItemID int, FName varchar(20))");
@@ -366,7 +366,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job10_AStoppingStatusEndsTheRun()
+        public void AStoppingStatusEndsTheRun()
         {
             Connect("sm_run_empty", "sm_run_dst");
             AddNode("迁移");
@@ -381,7 +381,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job9_BuildsAModuleByComparingTheDatabases()
+        public void BuildsAModuleByComparingTheDatabases()
         {
             Db.Run("sm_cmp_src", "drop table if exists t_Common", "drop table if exists t_OnlySource",
                 "create table t_Common (FID int primary key, FName varchar(20), FOld int)", "create table t_OnlySource (FID int)");
