@@ -375,20 +375,20 @@ namespace SolutionManager
 					Kingdee.VALDEZA.Solution.Field fTemp=null;
 					if(targetDB!=null)
 					{
-					string connectionStr = targetDB.Connectionstring.ToString();
-					// sp_columns lists the target table's columns. Single quotes in the name are
-					// doubled so they stay inside the N'' literal. The columns are read only when
-					// a target database is attached.
-					reader = Kingdee.VALDEZA.Solution.OperateData.GetSqlReader(connectionStr, "sp_columns N'" + Convert.ToString(newBizObject.TargetTable).Replace("'", "''") + "'");
-                    while (reader.Read())
-                    {
-                        fTemp = new Kingdee.VALDEZA.Solution.Field();
-                        fTemp.Name = reader["column_name"].ToString();
-                        fTemp.DataType = reader["TYPE_NAME"].ToString();
-                        // sp_columns returns NULLABLE as 1 when the column allows nulls.
-                        fTemp.Nullable = (Convert.ToInt32(reader["NULLABLE"]) == 1 ? true : false);
-                        newBizObject.Fields.Add(fTemp);
-                    }
+						string connectionStr = targetDB.Connectionstring.ToString();
+						// sp_columns lists the target table's columns. Single quotes in the name are
+						// doubled so they stay inside the N'' literal. The columns are read only when
+						// a target database is attached.
+						reader = Kingdee.VALDEZA.Solution.OperateData.GetSqlReader(connectionStr, "sp_columns N'" + Convert.ToString(newBizObject.TargetTable).Replace("'", "''") + "'");
+                        while (reader.Read())
+                        {
+                            fTemp = new Kingdee.VALDEZA.Solution.Field();
+                            fTemp.Name = reader["column_name"].ToString();
+                            fTemp.DataType = reader["TYPE_NAME"].ToString();
+                            // sp_columns returns NULLABLE as 1 when the column allows nulls.
+                            fTemp.Nullable = (Convert.ToInt32(reader["NULLABLE"]) == 1 ? true : false);
+                            newBizObject.Fields.Add(fTemp);
+                        }
 					}
 					
 					_modifySolution=true;
