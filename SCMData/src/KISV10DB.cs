@@ -173,7 +173,8 @@ using System.Data;
                     if (sInt < 0) sInt = dstdb.Length;
                     dstDBName = dstdb.Substring(tInt + 16, sInt - tInt - 16);
                 }
-                // The catalog runs to the end when no semicolon follows, and true is returned on every path.
+                // The catalog runs to the end when no semicolon follows, and true is returned on
+                // every path.
                 if (dstDBName != "")
                 {
                     // TRUNCATEONLY releases only the free space at the end of the files and moves
