@@ -534,12 +534,6 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
                     case CodeBinaryOperatorType.BitwiseOr:
                         retValue = BitwiseOr(leftValue, rightValue);
                         break;
-                    case CodeBinaryOperatorType.BooleanAnd:
-                        retValue = BooleanAnd(leftValue, rightValue);
-                        break;
-                    case CodeBinaryOperatorType.BooleanOr:
-                        retValue = BooleanOr(leftValue, rightValue);
-                        break;
                     case CodeBinaryOperatorType.Divide:
                         retValue = Divide(leftValue, rightValue);
                         break;
@@ -715,16 +709,6 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
             }
 
         }
-        internal static bool BooleanOr(object leftValue, object rightValue)
-        {
-            return (Convert.ToBoolean(leftValue) || Convert.ToBoolean(rightValue));
-        }
-
-        internal static bool BooleanAnd(object leftValue, object rightValue)
-        {
-            return (Convert.ToBoolean(leftValue) && Convert.ToBoolean(rightValue));
-        }
-
         internal static object BitwiseOr(object leftValue, object rightValue)
         {
             if (leftValue is ulong || rightValue is ulong)
