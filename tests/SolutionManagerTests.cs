@@ -200,24 +200,20 @@ namespace Tests
         [Fact]
         public void AddsABusinessObject_ItsColumnsNeedOleDb()
         {
+            Action<Form> answer(string name, string table) => dialog =>
+            {
+                Ui.Find<TextBox>(dialog, "txtName").Text = name;
+                Ui.Find<ComboBox>(dialog, "cboTargetTable").Text = table;
+                Ui.Find<Button>(dialog, "btnOK").PerformClick();
+            };
             AddNode("总账");
             ObjectTree.SelectedNode = ObjectTree.Nodes[0].Nodes[0];
-            Ui.Drive(dialog =>
-            {
-                Ui.Find<TextBox>(dialog, "txtName").Text = "凭证";
-                Ui.Find<ComboBox>(dialog, "cboTargetTable").Text = "t_Voucher";
-                Ui.Find<Button>(dialog, "btnOK").PerformClick();
-            }, () => Click("menuNewObj_Click"));
+            Ui.Drive(answer("凭证", "t_Voucher"), () => Click("menuNewObj_Click"));
             Solution.Database.Add(new DBInfo { Name = "sm_dst", Desc = "DestinationDB", Connectionstring = Db.Connection("sm_dst") });
             Get<TextBox>("txtTargetDb").Tag = Solution.Database[0];
             ObjectTree.SelectedNode = ObjectTree.Nodes[0].Nodes[0];
             Exception failure = null;
-            Ui.Drive(dialog =>
-            {
-                Ui.Find<TextBox>(dialog, "txtName").Text = "科目";
-                Ui.Find<ComboBox>(dialog, "cboTargetTable").Text = "t_Account";
-                Ui.Find<Button>(dialog, "btnOK").PerformClick();
-            }, () => failure = Record.Exception(() => Click("menuNewObj_Click")));
+            Ui.Drive(answer("科目", "t_Account"), () => failure = Record.Exception(() => Click("menuNewObj_Click")));
 
             Assert.IsType<NotSupportedException>(failure);
             BizObject added = (BizObject)((ModuleNode)Solution.Nodes[0]).Nodes[1];
