@@ -269,6 +269,20 @@ namespace Tests
             DBInfo target = (DBInfo)Get<TextBox>("txtTargetDb").Tag;
             Assert.Equal("DestinationDB", target.Desc);
             Assert.Equal("sm_dst", target.Name);
+
+            // An Oracle or DB2 entry is not test-connected, and the dialog still hands it on.
+            using (Kingdee.BOS.VALDEZA.Base.WinUI.VALDEZADataSrc dataSrc = new Kingdee.BOS.VALDEZA.Base.WinUI.VALDEZADataSrc())
+            {
+                Ui.Drive(dialog =>
+                {
+                    Ui.Find<ComboBox>(dialog, "cboDBType").SelectedIndex = 1;
+                    Ui.Find<ComboBox>(dialog, "cboDBType2").SelectedIndex = 2;
+                    Ui.Find<Button>(dialog, "btnOK").PerformClick();
+                }, () => dataSrc.ShowDialog());
+                File.Delete("TransLoginInfo.xml");
+                Assert.Equal(Kingdee.BOS.SystemFramework.DB.Oracle, dataSrc.SrcConnectionInfo.DataBaseType);
+                Assert.Equal(Kingdee.BOS.SystemFramework.DB.IBMDB2, dataSrc.DesConnectionInfo.DataBaseType);
+            }
         }
 
         [Fact]

@@ -238,15 +238,15 @@ namespace Kingdee.BOS.VALDEZA.Base.WinUI
 				default:
 					break;
 			}
-			// Only SQL Server entries are test-connected and stored in m_connInfo. Oracle and
-			// IBMDB2 return true without touching it.
-			if (dbType==Kingdee.BOS.SystemFramework.DB.SQLServer)
-			{
-			
 			m_connInfo = new Kingdee.BOS.SystemFramework.KDConnectionInfo();
 			m_connInfo.DataBaseType = (Kingdee.BOS.SystemFramework.DB)cboDBType.SelectedItem;
 			m_connInfo.ConnectionString = connectionString;
 			m_connInfo.CurrentCultureInfo = (System.Globalization.CultureInfo)cboCulture.SelectedItem;
+
+			// Every entry is stored in m_connInfo; only SQL Server entries are test-connected.
+			// Oracle and IBMDB2 return true untested.
+			if (dbType==Kingdee.BOS.SystemFramework.DB.SQLServer)
+			{
 
 			// connInit carries the same values as m_connInfo and is used only to open the test
 			// connection.
@@ -314,13 +314,13 @@ namespace Kingdee.BOS.VALDEZA.Base.WinUI
 				default:
 					break;
 			}
-			if (dbType==Kingdee.BOS.SystemFramework.DB.SQLServer)
-			{
-			
 			m_connInfo2 = new Kingdee.BOS.SystemFramework.KDConnectionInfo();
 			m_connInfo2.DataBaseType = (Kingdee.BOS.SystemFramework.DB)cboDBType2.SelectedItem;
 			m_connInfo2.ConnectionString = connectionString; 
 			m_connInfo2.CurrentCultureInfo = (System.Globalization.CultureInfo)cboCulture2.SelectedItem;
+
+			if (dbType==Kingdee.BOS.SystemFramework.DB.SQLServer)
+			{
 
 			Kingdee.BOS.SystemFramework.KDConnectionInfo connInit=new Kingdee.BOS.SystemFramework.KDConnectionInfo();
 			connInit.DataBaseType = (Kingdee.BOS.SystemFramework.DB)cboDBType2.SelectedItem;
