@@ -56,6 +56,17 @@ namespace Tests
             InvalidCastException cast = Assert.Throws<InvalidCastException>(() => Convert.ToInt32(package));
             Assert.Equal("数据包不能转换为类型 Int32", cast.Message);
             Assert.Equal("对象 t_Item 的主键字段过多", BOSErrorInfo.TooManyKeyField("t_Item").Message);
+
+            // A field reloads every member from its package, its sequence number too.
+            DataPackage fieldData = new DataPackage();
+            fieldData["DataType"] = FieldDataType.Int;
+            fieldData["IsCalculated"] = false;
+            fieldData["IsLinkField"] = false;
+            fieldData["IsSequence"] = true;
+            fieldData["Sequence"] = 3;
+            Kingdee.BOS.VALDEZA.BO.SystemFramework.Field field = (Kingdee.BOS.VALDEZA.BO.SystemFramework.Field)Convert.ChangeType(fieldData, typeof(Kingdee.BOS.VALDEZA.BO.SystemFramework.Field));
+            field.SetData(field.GetData());
+            Assert.Equal(3, field.Sequence);
         }
     
         [Fact]

@@ -233,6 +233,7 @@ namespace Kingdee.BOS.VALDEZA.BO.SystemFramework
 				m_EnumType.SetData(m_EnumType.GetData());
 			}
 			m_IsSequence = (Boolean)GetProperty("IsSequence", typeof(Boolean));;
+			m_Sequence = (int)GetProperty("Sequence", typeof(int));
 
 			m_InnerDefalutValue = (string)GetProperty("InnerDefalutValue", typeof(string));
 		}
