@@ -28,6 +28,9 @@ namespace Tests
             Assert.Equal("big", interpreter.Eval("iif(qty > 3 && name != \"x\", \"big\", \"small\")", context));
             Assert.Equal(15, interpreter.Eval("sum(lines, \"Qty\", \"Qty > 2\")", context));
             Assert.Equal(5, interpreter.Eval("sum(lines, \"Qty\", \"Qty > 2 && Qty < 10\")", context));
+            context["pair"] = new ArrayList { 1, 2 };
+            Assert.Equal(1.5m, interpreter.Eval("avg(pair)", context));
+            Assert.Null(interpreter.Eval("avg(lines, \"Qty\", \"Qty > 20\")", context));
             context["none"] = null;
             Assert.Equal(false, interpreter.Eval("none != null && none.Length > 0", context));
             context["start"] = new System.DateTime(2010, 3, 1);

@@ -1554,7 +1554,7 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
                         result = InterpreteExecuteEngine.Add(result, o);
                 }
 
-                return InterpreteExecuteEngine.Divide(result, collection.Count);
+                return result == null ? null : InterpreteExecuteEngine.Divide(result, (decimal)collection.Count);
             }
 
             /// <summary>
@@ -1589,7 +1589,7 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
                     }
                 }
 
-                return InterpreteExecuteEngine.Divide(result, collection.Count);
+                return result == null ? null : InterpreteExecuteEngine.Divide(result, (decimal)collection.Count);
             }
 
             /// <summary>
@@ -1636,7 +1636,7 @@ namespace Kingdee.BOS.SystemFramework.CSharpShell
                     }
                 }
 
-                return InterpreteExecuteEngine.Divide(result, resultCount);
+                return result == null ? null : InterpreteExecuteEngine.Divide(result, (decimal)resultCount);
             }
 
             public static object Count(object[] pramArray)
