@@ -62,16 +62,16 @@ namespace DataAccessModel.SqlTranslator
 	/// </summary>
 	public struct sProduc
 	{
-		public string LeftSide;
-		public string[] RightSide;
+		public string lPro;
+		public string[] rPro;
 		/// <summary>
-		/// Copies of this struct share one RightSide array, so changing its elements changes every
+		/// Copies of this struct share one rPro array, so changing its elements changes every
 		/// copy.
 		/// </summary>
 		public sProduc(string lPro,string[] rPro)
 		{
-			this.LeftSide=lPro;
-			this.RightSide=rPro;
+			this.lPro=lPro;
+			this.rPro=rPro;
 		}
 	}
 }
