@@ -19,9 +19,9 @@ namespace DataAccessModel.SqlTranslator
 			//小+就是弹出一个小者sOperC  " = " sOperFPlus " column" 例如 = table.column+   MySql    a=b  ==> a = b(+)
 			//弹出小者
 			object sTab=OracleTranSql.Pop();
-			// Pops the column on top, pushes "(+)" under it and pushes the column back, so the
-			// output reads "b (+)" with "(+)" just before the popped token, e.g. a = b becomes a =
-			// b (+). One join type is consumed per call.
+			// On a reduce the lookahead token is on top, just above the column: it is popped, "(+)"
+			// is pushed after the column and the token is pushed back, so a = b becomes a = b (+).
+			// One join type is consumed per call.
 			OracleTranSql.Push("(+)");
 			OracleTranSql.Push(sTab);
 			//弹出Join类型
